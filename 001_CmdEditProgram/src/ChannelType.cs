@@ -1,0 +1,11 @@
+namespace CmdEditProgram
+{
+    /// <summary>
+    /// チャンネル種別（トリミングは除く）
+    /// </summary>
+    public enum ChannelType
+    {
+        HDMI,
+        HDBaseT,
+    }
+}

@@ -1,0 +1,75 @@
+namespace CmdEditProgram
+{
+    using System;
+
+    internal class CommandTableSetCommandLinkToggle : ClientCommandTable<PatternSetCommandLinkToggle>
+    {
+        public override string CheckCommandFormat { get; protected set; } = "@STG";
+
+
+        
+        protected override void SetTableGetCommandFromUnitData()
+        {
+            this.TableGetCommandFromUnitData = new System.Collections.Generic.Dictionary<PatternSetCommandLinkToggle, Func<object, UnitData, string>>();
+
+            this.TableGetCommandFromUnitData.Add(PatternSetCommandLinkToggle.SEND_DEFAULT, GetSendCommandFromUnitData);
+            
+        }
+
+        protected override void SetTableProcessForCommand()
+        {
+            this.TableGetUnitDataFromCommand = new System.Collections.Generic.Dictionary<PatternSetCommandLinkToggle, Func<string, object, ErrorCode>>();
+
+            this.TableGetUnitDataFromCommand.Add(PatternSetCommandLinkToggle.PROCESS_DEFAULT, GetUnitDataFromCommand);
+
+
+        }
+
+        public string GetSendCommandFromUnitData(object parameter, UnitData unitData)
+        {
+            if(unitData == null)
+            {
+                throw new ArgumentNullException();
+            }
+            string returnCommand = "@STG";
+            int numberOfCommandLink = unitData.UnitProduct.UnitSpecifications.CommandEditSpec.NumberOfCommandExecuteCondition;
+
+            for (int i = 0; i <= numberOfCommandLink - 1; i++)
+            {
+                CommandLink commandLink = unitData.UnitCommandLink[i * 2];
+                returnCommand = returnCommand + "," + (i + 1).ToString() + "," + commandLink.Toggle.ToString();
+            }
+            return returnCommand;
+        }
+
+        public ErrorCode GetUnitDataFromCommand(string message, object data)
+        {
+            if(data == null)
+            {
+                return ErrorCode.UNDIFINED_ERROR;
+            }
+            if(data is UnitData == false)
+            {
+                return ErrorCode.UNDIFINED_ERROR;
+            }
+
+            UnitData unitData = (UnitData)data;
+            string[] messageParameter = new string[128];
+
+            int parameterNumber = GeneralPurpose.StringFormat.mGetParamString(message, ref messageParameter, true);
+
+            for (int i = 0; i <= parameterNumber - 1 - 1; i++)
+            {
+                CommandLink commandLink = unitData.UnitCommandLink[i * 2];
+                if(int.TryParse(messageParameter[i + 1], out int toggle))
+                {
+                    return ErrorCode.PARAMETER_ERROR;
+                }
+                commandLink.Toggle = toggle;
+            }
+
+            return ErrorCode.NORMAL;
+        }
+    }
+
+}

@@ -1,0 +1,11 @@
+namespace CmdEditProgram
+{
+    /// <summary>
+    /// 接続種別
+    /// </summary>
+    public enum ConnectionType
+    {
+        LAN,
+        RS232C,
+    }
+}

@@ -1,0 +1,7 @@
+namespace CmdEditProgram
+{
+    interface IOptionBoard
+    {
+        int OptionBoad { get; set; }
+    }
+}

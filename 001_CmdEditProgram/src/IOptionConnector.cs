@@ -1,0 +1,11 @@
+namespace CmdEditProgram
+{
+    internal interface IOptionConnector
+    {
+        OptionOutputConnectorType[] OptionOutputConnectorTypes { get; set; }
+
+        int OptionOutputConnectorCount { get; }
+
+        bool IsInputOption { get; set; }
+    }
+}

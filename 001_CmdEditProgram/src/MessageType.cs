@@ -1,0 +1,8 @@
+namespace CmdEditProgram
+{
+    public enum MessageType
+    {
+        SEND_MESSAGE,
+        RECEIVE_MESSAGE
+    }
+}

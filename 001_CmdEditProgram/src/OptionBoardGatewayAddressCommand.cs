@@ -1,0 +1,69 @@
+using BRIVIRIOCommand.Syntax;
+using System.Collections.Generic;
+
+namespace CmdEditProgram
+{
+    /// <summary>
+    /// オプションボードのゲートウェイアドレスコマンド
+    /// </summary>
+    internal static class OptionBoardGatewayAddressCommand
+    {
+        /// <summary>
+        /// 設定コマンドを作成
+        /// </summary>
+        /// <param name="unitData"></param>
+        /// <returns></returns>
+        public static string CreateSetCommand(UnitData unitData)
+        {
+            return FindSetCommand(unitData);
+        }
+
+        /// <summary>
+        /// 取得コマンドを作成
+        /// </summary>
+        /// <param name="unitData"></param>
+        /// <returns></returns>
+        public static string CreateGetCommand(UnitData unitData)
+        {
+            return FindGetCommand(unitData);
+        }
+
+        /// <summary>
+        /// 設定コマンドの検索
+        /// </summary>
+        /// <returns></returns>
+        private static string FindSetCommand(UnitData unitData)
+        {
+            Product unit = unitData.UnitProduct;
+
+            if (!unit.UnitMenuCommandTable.ContainsKey(ProductCommand.SET_OPTION_GATEWAY_ADDRESS))
+            {
+                throw new KeyNotFoundException();
+            }
+            if (unit.UnitMenuCommandTable[ProductCommand.SET_OPTION_GATEWAY_ADDRESS] == null)
+            {
+                throw new KeyNotFoundException();
+            }
+            return unit.UnitMenuCommandTable[ProductCommand.SET_OPTION_GATEWAY_ADDRESS].ToSendCommandFromMenuData(null, unitData);
+        }
+
+        /// <summary>
+        /// 取得コマンドの検索
+        /// </summary>
+        /// <returns></returns>
+        private static string FindGetCommand(UnitData unitData)
+        {
+            Product unit = unitData.UnitProduct;
+
+            if (!unit.UnitMenuCommandTable.ContainsKey(ProductCommand.GET_OPTION_GATEWAY_ADDRESS))
+            {
+                throw new KeyNotFoundException();
+            }
+            if (unit.UnitMenuCommandTable[ProductCommand.GET_OPTION_GATEWAY_ADDRESS] == null)
+            {
+                throw new KeyNotFoundException();
+            }
+            return unit.UnitMenuCommandTable[ProductCommand.GET_OPTION_GATEWAY_ADDRESS].ToSendCommandFromMenuData(null, unitData);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace CmdEditProgram
+{
+    enum OptionOutputConnectorType
+    {
+        HDBaseT,
+        SDVoE
+    }
+}

@@ -1,0 +1,9 @@
+namespace CmdEditProgram
+{
+    class ParameterMap<TEnum>
+    {
+        public ParameterMap()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace CmdEditProgram
+{
+    public enum ParameterType
+    {
+        Value,
+        String,
+        Array
+    }
+}

@@ -1,0 +1,12 @@
+namespace CmdEditProgram
+{
+    /// <summary>
+    /// パリティチェック
+    /// </summary>
+    public enum ParityCheck
+    {
+        None,
+        Odd,
+        Even
+    }
+}

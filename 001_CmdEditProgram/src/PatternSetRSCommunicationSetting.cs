@@ -1,0 +1,23 @@
+namespace CmdEditProgram
+{
+    /// <summary>
+    /// 機器から返されるコマンドでRS通信設定をセットする際のパターン
+    /// </summary>
+    public enum PatternSetRSCommunicationSetting
+    {
+        [SequenceOf(Sequence.SendCommand)]
+        SEND_DEFAULT,
+
+        [SequenceOf(Sequence.ReturnCommand)]
+        RETURN_DEFAULT,
+
+        [SequenceOf(Sequence.ProcessCommand)]
+        PROCESS_DEFAULT,
+
+        [SequenceOf(Sequence.SendCommand)]
+        SEND_DONT_SPECIFY_NUMBER,
+
+        [SequenceOf(Sequence.ProcessCommand)]
+        PROCESS_DONT_SPECIFY_NUMBER
+    }
+}

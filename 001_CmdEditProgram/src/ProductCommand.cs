@@ -1,0 +1,49 @@
+namespace CmdEditProgram
+{
+    /// <summary>
+    /// 商品データ内の各メニューのコマンドの定義。
+    /// ただし バックアップ系は別のメニューにあるのでこの場合は、
+    /// データ処理区に分類される。
+    /// </summary>
+    public enum ProductCommand
+    {
+        GET_BACKUP = -100,
+        SET_BACKUP = -101,
+
+        GET_PRODUCT_VERSION = 0,
+        GET_EXTERNAL_COMMAND = 1,
+        SET_EXTERNAL_COMMAND = 2,
+        GET_REPLY_COMMAND = 3,
+        SET_REPLY_COMMAND = 4,
+        GET_COMMAND_LINK_DATA = 5,
+        SET_COMMAND_LINK_DATA = 6,
+        GET_COMMAND_LINK_TOGGLE = 7,
+        SET_COMMAND_LINK_TOGGLE = 8,
+        GET_COMMAND_LINK_START_UP = 9,
+        SET_COMMAND_LINK_START_UP = 10,
+        GET_RS_COMMUNITION_SETTING = 11,
+        SET_RS_COMMUNITION_SETTING = 12,
+        GET_RS_COMMUNITION_MODE = 13,
+        SET_RS_COMMUNITION_MODE = 14,
+        GET_LAN_COMMUNICATION_IP_ADDRESS = 15,
+        SET_LAN_COMMUNICATION_IP_ADDRESS = 16,
+        GET_LAN_COMMUNICATION_SUBNET_MASK = 17,
+        SET_LAN_COMMUNICATION_SUBNET_MASK = 18,
+        GET_LAN_COMMUNICATION_GATEWAY_ADDRESS = 19,
+        SET_LAN_COMMUNICATION_GATEWAY_ADDRESS = 20,
+        GET_LAN_OPERATION_MODE = 21,
+        SET_LAN_OPERATION_MODE = 22,
+        GET_LAN_OPERATION_PORT = 23,
+        SET_LAN_OPERATION_PORT = 24,
+        GET_OPTION_BOARD = 25,
+        GET_OPTION_IP_ADDRESS = 26,
+        SET_OPTION_IP_ADDRESS = 27,
+        GET_OPTION_SUBNET_MASK = 28,
+        SET_OPTION_SUBNET_MASK = 29,
+        GET_OPTION_GATEWAY_ADDRESS = 30,
+        SET_OPTION_GATEWAY_ADDRESS = 31,
+        GET_SCI_CONNECT = 32,
+        SET_SCI_CONNECT = 33,
+        DELETE_COMMAND = 34
+    }
+}

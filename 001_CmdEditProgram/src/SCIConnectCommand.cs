@@ -1,0 +1,69 @@
+using BRIVIRIOCommand.Syntax;
+using System.Collections.Generic;
+
+namespace CmdEditProgram
+{
+    /// <summary>
+    /// SCI接続コマンド
+    /// </summary>
+    internal static class SCIConnectCommand
+    {
+        /// <summary>
+        /// 設定コマンドを作成
+        /// </summary>
+        /// <param name="unitData"></param>
+        /// <returns></returns>
+        public static string CreateSetCommand(UnitData unitData)
+        {
+            return FindSetCommand(unitData);
+        }
+
+        /// <summary>
+        /// 取得コマンドを作成
+        /// </summary>
+        /// <param name="unitData"></param>
+        /// <returns></returns>
+        public static string CreateGetCommand(UnitData unitData)
+        {
+            return FindGetCommand(unitData);
+        }
+
+        /// <summary>
+        /// 設定コマンドを作成
+        /// </summary>
+        /// <returns></returns>
+        private static string FindSetCommand(UnitData unitData)
+        {
+            Product unit = unitData.UnitProduct;
+
+            if (!unit.UnitMenuCommandTable.ContainsKey(ProductCommand.SET_SCI_CONNECT))
+            {
+                throw new KeyNotFoundException();
+            }
+            if (unit.UnitMenuCommandTable[ProductCommand.SET_SCI_CONNECT] == null)
+            {
+                throw new KeyNotFoundException();
+            }
+            return unit.UnitMenuCommandTable[ProductCommand.SET_SCI_CONNECT].ToSendCommandFromMenuData(null, unitData);
+        }
+
+        /// <summary>
+        /// 取得コマンドを作成
+        /// </summary>
+        /// <returns></returns>
+        private static string FindGetCommand(UnitData unitData)
+        {
+            Product unit = unitData.UnitProduct;
+
+            if (!unit.UnitMenuCommandTable.ContainsKey(ProductCommand.GET_SCI_CONNECT))
+            {
+                throw new KeyNotFoundException();
+            }
+            if (unit.UnitMenuCommandTable[ProductCommand.GET_SCI_CONNECT] == null)
+            {
+                throw new KeyNotFoundException();
+            }
+            return unit.UnitMenuCommandTable[ProductCommand.GET_SCI_CONNECT].ToSendCommandFromMenuData(null, unitData);
+        }
+    }
+}

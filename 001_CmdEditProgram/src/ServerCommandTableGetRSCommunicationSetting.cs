@@ -1,0 +1,59 @@
+using System;
+using System.Net.Sockets;
+using GeneralPurpose;
+using System.Collections.Generic;
+
+namespace CmdEditProgram
+{
+    class ServerCommandTableGetRSCommunicationSetting : ServerCommandTable<PatternGetRSCommunicationSetting>
+    {
+        protected override void SetTableProcessForCommand()
+        {
+            this.TableGetUnitDataFromCommand1 = new Dictionary<PatternGetRSCommunicationSetting, Func<string, UnitData, ErrorCode>>
+            {
+                { PatternGetRSCommunicationSetting.PROCESS_DEFAULT, GetUnitDataFromCommand },
+            };
+        }
+
+        protected override void SetTableGetReceiveCommandFromUnitData()
+        {
+            this.TableGetReceiveCommandFromUnitData1 = new Dictionary<PatternGetRSCommunicationSetting, Func<string, UnitData, string>>
+            { 
+                { PatternGetRSCommunicationSetting.RETURN_DEFAULT, GetReceiveCommandFromUnitData },
+            };
+        }
+
+        public ServerCommandTableGetRSCommunicationSetting() : base()
+        {
+        }
+
+        public override string CheckCommandFormat { get; protected set; } = "@GCT";
+
+        public ErrorCode GetUnitDataFromCommand(string message, UnitData unitData)
+        {
+            string[] sendCmdLine = new string[128];
+            int paramNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
+
+            if (paramNum != 0)
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
+            return ErrorCode.NORMAL;
+        }
+
+        public string GetReceiveCommandFromUnitData(string sendCommand, UnitData unitData)
+        {
+            string returnMessage = "@GCT";
+
+            //RSポート数
+            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
+            for (int i = 0; i <= numPort - 1; i++)
+            {
+                //RS出力フォーマット設定
+                int value = unitData.UnitRSCommunication[i].Format.Parameter;
+                returnMessage += "," + value.ToString();
+            }
+            return returnMessage;
+        }
+    }
+}

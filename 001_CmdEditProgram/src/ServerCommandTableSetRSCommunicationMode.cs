@@ -1,0 +1,77 @@
+using System;
+using System.Net.Sockets;
+using GeneralPurpose;
+using System.Collections.Generic;
+
+namespace CmdEditProgram
+{
+    class ServerCommandTableSetRSCommunicationMode : ServerCommandTable<PatternSetRSCommunicationMode>
+    {
+        protected override void SetTableProcessForCommand()
+        {
+            this.TableGetUnitDataFromCommand1 = new Dictionary<PatternSetRSCommunicationMode, Func<string, UnitData, ErrorCode>>
+            {
+                { PatternSetRSCommunicationMode.PROCESS_DEFAULT, GetUnitDataFromCommand },
+            };
+        }
+
+        protected override void SetTableGetReceiveCommandFromUnitData()
+        {
+            this.TableGetReceiveCommandFromUnitData1 = new Dictionary<PatternSetRSCommunicationMode, Func<string, UnitData, string>>
+            { 
+                { PatternSetRSCommunicationMode.RETURN_DEFAULT, GetReceiveCommandFromUnitData },
+            };
+        }
+
+        public ServerCommandTableSetRSCommunicationMode() : base()
+        {
+        }
+
+        public override string CheckCommandFormat { get; protected set; } = "@SCF";
+
+        public ErrorCode GetUnitDataFromCommand(string message, UnitData unitData)
+        {
+            string[] sendCmdLine = new string[128];
+            StringFormat.mGetParamString(message, ref sendCmdLine, true);
+
+            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortLAN;
+
+            int portNo;
+            if (int.TryParse(sendCmdLine[0], out portNo) == false)
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
+            int mode;
+            if (int.TryParse(sendCmdLine[1], out mode) == false)
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
+
+            if (portNo == 0)
+            {
+                for (int i = 0; i <= numPort - 1; i++)
+                {
+                    RSCommunication rsCommunication = unitData.UnitRSCommunication[i];
+                    rsCommunication.Mode.IfCanTrySetValue(mode);
+                }
+            }
+            else
+            {
+                if (portNo < 0 || numPort < portNo)
+                {
+                    return ErrorCode.PARAMETER_ERROR;
+                }
+
+                //クライアントの1-basedを0-basedに変換
+                RSCommunication rsCommunication = unitData.UnitRSCommunication[portNo - 1];
+                rsCommunication.Mode.IfCanTrySetValue(mode);
+            }
+            return ErrorCode.NORMAL;
+        }
+
+        public string GetReceiveCommandFromUnitData(string sendCommand, UnitData unitData)
+        {
+            return sendCommand;
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Net.Sockets;
+using GeneralPurpose;
+using System.Collections.Generic;
+
+namespace CmdEditProgram
+{
+    class ServerCommandTableSetRSCommunicationSetting : ServerCommandTable<PatternSetRSCommunicationSetting>
+    {
+        protected override void SetTableProcessForCommand()
+        {
+            this.TableGetUnitDataFromCommand1 = new Dictionary<PatternSetRSCommunicationSetting, Func<string, UnitData, ErrorCode>>
+            {
+                { PatternSetRSCommunicationSetting.PROCESS_DEFAULT, GetUnitDataFromCommand },
+            };
+        }
+
+        protected override void SetTableGetReceiveCommandFromUnitData()
+        {
+            this.TableGetReceiveCommandFromUnitData1 = new Dictionary<PatternSetRSCommunicationSetting, Func<string, UnitData, string>>
+            {
+                { PatternSetRSCommunicationSetting.RETURN_DEFAULT, GetReceiveCommandFromUnitData },
+            };
+        }
+
+        public ServerCommandTableSetRSCommunicationSetting() : base()
+        {
+        }
+
+        public override string CheckCommandFormat { get; protected set; } = "@SCT";
+
+        public ErrorCode GetUnitDataFromCommand(string message, UnitData unitData)
+        {
+            string[] sendCmdLine = new string[128];
+            int paramNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
+
+            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortLAN;
+
+            if (paramNum != numPort)
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
+
+            int portNo;
+            if (int.TryParse(sendCmdLine[0], out portNo) == false)
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
+            int parameter;
+            if (int.TryParse(sendCmdLine[1], out parameter) == false)
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
+            if (portNo == 0)
+            {
+                for (int i = 0; i <= numPort - 1; i++)
+                {
+                    unitData.UnitRSCommunication[i].Format.Parameter = parameter;
+                }
+            }
+            else
+            {
+                if (portNo < 0 || numPort < portNo)
+                {
+                    return ErrorCode.PARAMETER_ERROR;
+                }
+                //クライアントの1-basedを0-basedに変換
+                unitData.UnitRSCommunication[portNo - 1].Format.Parameter = parameter;
+            }
+            return ErrorCode.NORMAL;
+        }
+        public string GetReceiveCommandFromUnitData(string sendCommand, UnitData unitData)
+        {
+            return sendCommand;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace CmdEditProgram
+{
+    /// <summary>
+    /// 機器にセットする値でRS通信モードをセットする際のパターン
+    /// </summary>
+    public enum SetUnitDataPatternSetRSCommunicationMode
+    {
+        DEFAULT,
+        DONT_SPECIFY_NUMBER
+    }
+}

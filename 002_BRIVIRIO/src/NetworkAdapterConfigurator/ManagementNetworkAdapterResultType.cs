@@ -1,0 +1,7 @@
+namespace NetworkAdapterConfigurator {
+    public enum ManagementNetworkAdapterResultType {
+        Success,
+        NeedToReboot,
+        Failure
+    }
+}
