@@ -12,5 +12,6 @@ namespace CmdEditProgram
         ReplyCommand,
         CommandLink,
         WebBrowserName,
+        DisplayName,
     }
 }

@@ -39,7 +39,7 @@ namespace CmdEditProgram
         /// <param name="setPattern">あて先設定対象のシーケンス。</param>
         /// <param name="indexRange">設定値に対応する番号の値範囲。</param>
         /// <returns>該当する情報配列。</returns>
-        public ClientAppSideCommandInfo GetClientAppSideCommandInfo(TEnum sendPattern, TEnum setPattern, ValueMap indexRange)
+        public ClientAppSideCommandInfo GetClientAppSideCommandInfo(TEnum sendPattern, TEnum setPattern, ValueMap indexRange = null)
         {
             if (!(sendPattern is System.Enum))
             {
@@ -71,7 +71,7 @@ namespace CmdEditProgram
                   );
         }
 
-        public ClientAppSideCommandInfo GetClientAppSideCommandInfoDefault(ValueMap indexRange)
+        public ClientAppSideCommandInfo GetClientAppSideCommandInfoDefault(ValueMap indexRange = null)
         {
             TEnum enumSendDefault = default(TEnum);
             TEnum enumProcessDefault = default(TEnum);

@@ -251,7 +251,7 @@ namespace CmdEditProgram
 
                 // 機種情報のGET値を取得する
                 MessageLog message = CommandClient.SendCommand(sendCommand);
-                if (message.Message == null || message.ErrorCode != ErrorCode.NoError)
+                if (message.Message == null || message.ErrorCode != ErrorCode.NORMAL)
                     return false;
 
                 // 取得した機種情報を機種のインスタンスに格納
@@ -421,7 +421,7 @@ namespace CmdEditProgram
                 return false;
 
             MessageLog message = CommandClient.SendCommand(sendCommand);
-            if (string.IsNullOrEmpty(message.Message) || message.ErrorCode != ErrorCode.NoError)
+            if (string.IsNullOrEmpty(message.Message) || message.ErrorCode != ErrorCode.NORMAL)
                 return false;
 
             return true;
@@ -613,7 +613,7 @@ namespace CmdEditProgram
             MessageLog message = CommandClient.SendCommand(sendCommand);
 
             //  受信した値が空だとエラーとする
-            if (string.IsNullOrEmpty(message.Message) || message.ErrorCode != ErrorCode.NoError)
+            if (string.IsNullOrEmpty(message.Message) || message.ErrorCode != ErrorCode.NORMAL)
                 return false;
 
             //  取得できた値を、端末の表示用のインスタンスに格納します。

@@ -107,7 +107,7 @@ namespace CmdEditProgram
                 return ErrorCode.PARAMETER_ERROR;
             }
 
-            if (mode == PortMode.IP)
+            if (mode == PortMode.Normal)
             {
                 ControlCommunicationCommand target = externalCommand.ControlCommunicationCommand;
                 int commandSize;

@@ -201,7 +201,7 @@ namespace CmdEditProgram
                 string commandMessage = GetProductCommandInfo.ToSendCommandFromMenuData(null, UnitData); //バージョン取得命令の構文を組み立てる
 
                 MessageLog messageLog = CommandClient.SendCommand(commandMessage);
-                if (messageLog.Message == null || messageLog.ErrorCode != ErrorCode.NoError)
+                if (messageLog.Message == null || messageLog.ErrorCode != ErrorCode.NORMAL)
                 {
                     return false;
                 }
@@ -389,7 +389,7 @@ namespace CmdEditProgram
 
             MessageLog messageLog = CommandClient.SendCommand(commandMessage);
             if (String.IsNullOrEmpty(messageLog.Message)
-                || messageLog.ErrorCode != ErrorCode.NoError)
+                || messageLog.ErrorCode != ErrorCode.NORMAL)
             {
                 return false;
             }

@@ -14,7 +14,7 @@ namespace CmdEditProgram
         /// <returns>コマンド型の文字列</returns>
         public static string ErrorCommand(this ErrorCode errorCode)
         {
-            if (errorCode < ErrorCode.NORMAL_TERMINATION || 6 < (int)errorCode)
+            if (errorCode < ErrorCode.NORMAL || 6 < (int)errorCode)
                 return string.Empty;
 
             var code = String.Format("@ERR,{0}", (int)errorCode);

@@ -43,7 +43,7 @@ namespace CmdEditProgram
                 {
                     var commandLog = this.SendUnitData(unitData, clientDataInfo, index, mode);
                     transmitAndReceiveMessageLogs.Add(commandLog);
-                    if (commandLog.ErrorCode == ErrorCode.NORMAL_TERMINATION)
+                    if (commandLog.ErrorCode == ErrorCode.NORMAL)
                         continue;
 
                     return transmitAndReceiveMessageLogs;
@@ -61,7 +61,7 @@ namespace CmdEditProgram
                 var clientDataInfo = commandInformation.GetClientAppSideCommandInfo;
                 var commandLog = this.SendUnitData(unitData, clientDataInfo, index, mode);
                 transmitAndReceiveMessageLogs.Add(commandLog);
-                if (commandLog.ErrorCode == ErrorCode.NORMAL_TERMINATION)
+                if (commandLog.ErrorCode == ErrorCode.NORMAL)
                     continue;
 
                 return transmitAndReceiveMessageLogs;
@@ -81,7 +81,7 @@ namespace CmdEditProgram
                 {
                     var commandLog = this.SendUnitData(unitData, clientDataInfo, index, mode);
                     transmitAndReceiveMessageLogs.Add(commandLog);
-                    if (commandLog.ErrorCode == ErrorCode.NORMAL_TERMINATION)
+                    if (commandLog.ErrorCode == ErrorCode.NORMAL)
                         continue;
 
                     return transmitAndReceiveMessageLogs;
@@ -100,7 +100,7 @@ namespace CmdEditProgram
                 var clientDataInfo = commandInformation.SetCommandInformation;
                 var commandLog = this.SendUnitData(unitData, clientDataInfo, index, mode);
                 transmitAndReceiveMessageLogs.Add(commandLog);
-                if (commandLog.ErrorCode == ErrorCode.NORMAL_TERMINATION)
+                if (commandLog.ErrorCode == ErrorCode.NORMAL)
                     continue;
 
                 return transmitAndReceiveMessageLogs;
@@ -135,7 +135,7 @@ namespace CmdEditProgram
                             if (receiveMessageLog.Message != commandInformation.CompareCommandFormat)
                                 this.CheckErrorCommand(receiveMessageLog);
 
-                            if (receiveMessageLog.ErrorCode == ErrorCode.NORMAL_TERMINATION)
+                            if (receiveMessageLog.ErrorCode == ErrorCode.NORMAL)
                                 commandInformation.ToMenuDataFromReceiveCommand(receiveMessageLog.Message, unitData);
 
                             break;

@@ -1,6 +1,5 @@
 using GeneralPurpose;
 using BRIVIRIO.IO;
-using BRIVIRIOCommand.Syntax;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

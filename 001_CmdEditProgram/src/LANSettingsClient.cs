@@ -1,5 +1,4 @@
 using BRIVIRIO.IO;
-using BRIVIRIOCommand.Syntax;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

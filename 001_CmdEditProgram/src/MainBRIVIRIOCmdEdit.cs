@@ -306,9 +306,9 @@ namespace CmdEditProgram
             //LANCommandは、IRTにも設定がある
             //変更すべき個所が違うので、タブを分けなくてはならないため、実装方針の前提コードを見つけられたため
             //もとの設定から、LAN通信設定個所だけ変更するようになおす
-            UnitLANCommunication LanCom = this.UnitData.UnitLANCommunication[0];
-            UnitLANSetup LanOption = this.UnitData.UnitLANOperation;
-            UnitRSSetup UnitRSSetup = this.UnitData.UnitRSCommunication;
+            LANCommunication LanCom = this.UnitData.UnitLANCommunication[0];
+            LANOperation[] LanOption = this.UnitData.UnitLANOperation;
+            RSCommunication[] UnitRSSetup = this.UnitData.UnitRSCommunication;
 
             // The form receives the whole UnitData object, and the result is false whatever
             // happens in the form.

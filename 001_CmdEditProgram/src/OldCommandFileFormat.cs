@@ -7,7 +7,7 @@ namespace CmdEditProgram
     /// <summary>
     /// 旧形式コマンドファイル読込情報
     /// </summary>
-    class OldCommandFileFormat
+    partial class OldCommandFileFormat
     {
         /// <summary>
         /// 1ファイルの最大列数

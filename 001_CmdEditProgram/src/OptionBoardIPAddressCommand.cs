@@ -1,4 +1,3 @@
-using BRIVIRIOCommand.Syntax;
 using System.Collections.Generic;
 
 namespace CmdEditProgram

@@ -3,6 +3,7 @@ namespace CmdEditProgram
     enum OptionOutputConnectorType
     {
         HDBaseT,
-        SDVoE
+        SDVoE,
+        CEC
     }
 }

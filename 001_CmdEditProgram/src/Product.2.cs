@@ -656,7 +656,7 @@ namespace CmdEditProgram
         /// <param name="publisher"></param>
         /// <param name="toggle"></param>
         /// <returns></returns>
-        protected virtual List<CommandLink> MakeCommandLinkToggleOrSingle(string name, ExecutionConditionInfo condition, IDPublisher publisher, bool toggle)
+        protected virtual List<CommandLink> MakeCommandLinkToggleOrSingle(string name, ExecutionConditionInfo condition, IDPublisher publisher, bool toggle = false)
         {
             List<CommandLink> resultList = new List<CommandLink>();
             if (toggle)

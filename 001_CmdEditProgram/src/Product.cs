@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using GeneralPurpose;
-using CondEditRemote;
 
 // 説明：機種固有情報を記述した処理のソースコード
 namespace CmdEditProgram

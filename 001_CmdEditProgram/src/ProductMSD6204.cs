@@ -98,7 +98,7 @@ namespace CmdEditProgram
 
                 ret.AddRange(MakeCommandLinkToggleOrSingle(commandString,ExecutionConditionInfoFactory.GetTypeCommand(commandNameGroupA2J[i]),
                     IdPublisher,
-                    doInc: true));
+                    toggle: true));
             }
 
             // Power on
@@ -106,14 +106,14 @@ namespace CmdEditProgram
                  MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON
                    , new ExecutionConditionInfo(LinkType.PowerOn)
                    , IdPublisher
-                   , doInc: false)
+                   , toggle: false)
                 );
             // Power off
             ret.AddRange(
                  MakeCommandLinkToggleOrSingle(Properties.Resources.STR_STANDBY
                   , new ExecutionConditionInfo(LinkType.PowerOff)
                   , IdPublisher
-                  , doInc: false)
+                  , toggle: false)
                );
 
             for (int o = 1; o <= 8; o++)
@@ -126,7 +126,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_DISPLAY + o + " " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON
                           , ExecutionConditionInfoFactory.GetTypeDisplay(1, o)
                           , IdPublisher
-                          , doInc: false
+                          , toggle: false
                         )
                     );
 
@@ -136,7 +136,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_DISPLAY + o + " " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_OFF
                           , ExecutionConditionInfoFactory.GetTypeDisplay(0, o)
                           , IdPublisher
-                          , doInc: false
+                          , toggle: false
                         )
                     );
                 }else
@@ -156,7 +156,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_VIDEO + ":" + Properties.Resources.STR_OUT + o.ToString() + "-" + Properties.Resources.STR_IN + i.ToString()
                             , ExecutionConditionInfoFactory.GetTypeVideoChannel(o, i)
                             , IdPublisher
-                            , doInc: false
+                            , toggle: false
                             )
                         );
                 }
@@ -167,7 +167,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_VIDEO + ":" + Properties.Resources.STR_OUT + o.ToString() + "-" + Properties.Resources.STR_OFF
                             , ExecutionConditionInfoFactory.GetTypeVideoChannel(o, 0)
                             , IdPublisher
-                            , doInc: false
+                            , toggle: false
                             )
                 );
 
@@ -180,7 +180,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_AUDIO + ":" + Properties.Resources.STR_OUT + o.ToString() + "-" + Properties.Resources.STR_IN + i.ToString()
                             , ExecutionConditionInfoFactory.GetTypeAudioChannel(o, i)
                             , IdPublisher
-                            , doInc: false
+                            , toggle: false
                             )
                         );
                 }
@@ -191,7 +191,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_AUDIO + ":" + Properties.Resources.STR_OUT + o.ToString() + "-" + Properties.Resources.STR_OFF
                             , ExecutionConditionInfoFactory.GetTypeAudioChannel(o, 0)
                             , IdPublisher
-                            , doInc: false)
+                            , toggle: false)
                 );
             }
             return ret;

@@ -204,12 +204,12 @@ namespace CmdEditProgram
 
             List<CECOutput> CECOutput = new List<CECOutput>();
             //HDMI
-            CECOutput.AddRange(Enumerable.Range(0, HDMIChannelList.Count).Select(s => new CECOutput(HDMIChannelList[s], ChannelType.HDMI, controlCommand[s])));
+            CECOutput.AddRange(Enumerable.Range(0, HDMIChannelList.Count).Select(s => new CECOutput(HDMIChannelList[s], CmdEditProgram.ChannelType.HDMI, controlCommand[s])));
 
             //HDBaseT情報
             List<int> HDBaseTChannelList = Enumerable.Range(numberOfOutput, (numCECOutput - numberOfOutput)).ToList<int>();
 
-            CECOutput.AddRange(Enumerable.Range(0, HDBaseTChannelList.Count).Select(s => new CECOutput(HDBaseTChannelList[s], ChannelType.HDBaseT, controlCommand[numberOfOutput + s])));
+            CECOutput.AddRange(Enumerable.Range(0, HDBaseTChannelList.Count).Select(s => new CECOutput(HDBaseTChannelList[s], CmdEditProgram.ChannelType.HDBaseT, controlCommand[numberOfOutput + s])));
 
 
             return new ControlCEC(GetPortNumberInCEC(), retryover, CECOutput);

@@ -11,13 +11,13 @@ namespace CmdEditProgram
         protected override HardwareSpecifications GetHardwareSpecifications() =>
             new HardwareSpecifications(7, 1, 6);
         protected override CommandEditSpecifications GetCommandEditSpecifications() =>
-            new CommandEditSpecifications(commandPoolMax: 32, commandAtOnceMax: 30, messageNodeMax: 32, commandLengthMaxBytes: 38, pageMax: 10);
+            new CommandEditSpecifications(32, 30, 32, 38, 10);
         protected override PortSpecifications GetPortSpecifications() =>
-            new PortSpecifications(serialPortMax: 2, inCommandPortNumberMinus: 8);
+            new PortSpecifications(2, 8);
         
         public override List<RSCommunication> GetProductInitializeRSCommunication()
         {
-            var serialPortMax = PortSpec.SerialPortMax;
+            var serialPortMax = UnitSpecifications.PortSpec.NumberOfPortRS;
             var serialCommParam = new SerialCommunicationParameters();
             serialCommParam.BaudRate = BaudRate.Bps_9600;
             serialCommParam.DataBits = DataBit.Bit_8;

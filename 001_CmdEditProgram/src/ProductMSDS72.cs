@@ -11,14 +11,14 @@ namespace CmdEditProgram
         protected override HardwareSpecifications GetHardwareSpecifications() =>
             new HardwareSpecifications(7, 2, 6);
         protected override CommandEditSpecifications GetCommandEditSpecifications() =>
-            new CommandEditSpecifications(commandPoolMax: 32, commandAtOnceMax: 30, messageNodeMax: 32, commandLengthMaxBytes: 56, pageMax: 11);
+            new CommandEditSpecifications(32, 30, 32, 56, 11);
         protected override PortSpecifications GetPortSpecifications() =>
-            new PortSpecifications(serialPortMax: 3, inCommandPortNumberMinus: 8);
+            new PortSpecifications(3, 8);
         
 
         public override List<RSCommunication> GetProductInitializeRSCommunication()
         {
-            var serialPortMax = PortSpec.SerialPortMax;
+            var serialPortMax = UnitSpecifications.PortSpec.NumberOfPortRS;
             var serialCommParam = new SerialCommunicationParameters();
             serialCommParam.BaudRate = BaudRate.Bps_9600;
             serialCommParam.DataBits = DataBit.Bit_8;

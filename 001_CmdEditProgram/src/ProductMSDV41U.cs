@@ -170,7 +170,7 @@ namespace CmdEditProgram
                     NAME,
                     ExecutionConditionInfoFactory.GetTypeCommand(Afunc[i]),
                     IDPub,
-                    isToggleMember: true);
+                    toggle: true);
 
                 foreach (var k in link1)
                     k.Toggle = 1;
@@ -185,14 +185,14 @@ namespace CmdEditProgram
                     Resources.STR_POWER + " " + Resources.STR_ON,
                     new ExecutionConditionInfo(LinkType.PowerOn),
                     IDPub,
-                    isToggleMember: false));
+                    toggle: false));
 
             c.AddRange(
                 MakeCommandLinkToggleOrSingle(
                     Resources.STR_STANDBY,
                     new ExecutionConditionInfo(LinkType.PowerOff),
                     IDPub,
-                    isToggleMember: false));
+                    toggle: false));
 
             // 40-
             IDPub.SetCount(39);
@@ -202,7 +202,7 @@ namespace CmdEditProgram
                     Resources.STR_VIDEO + ":" + Resources.STR_MAIN + 1.ToString() + "-" + Resources.STR_OFF,
                     ExecutionConditionInfoFactory.GetTypeVideoChannel(1, 0),
                     IDPub,
-                    isToggleMember: false));
+                    toggle: false));
             // Link-0~3はINをIDの抽象化のもと作成
             for (int i = 1; i <= 4; i++)
                 c.AddRange(
@@ -210,19 +210,19 @@ namespace CmdEditProgram
                         Resources.STR_VIDEO + ":" + Resources.STR_MAIN + 1.ToString() + "-" + Resources.STR_IN + i.ToString(),
                         ExecutionConditionInfoFactory.GetTypeVideoChannel(1, i),
                         IDPub,
-                        isToggleMember: false));
+                        toggle: false));
 
             // 50-
             IDPub.SetCount(49);
             c.AddRange(MakeCommandLinkToggleOrSingle(Resources.STR_AUDIO + ":" + Resources.STR_MAIN + 1.ToString() + "-" + Resources.STR_OFF,
                    ExecutionConditionInfoFactory.GetTypeAudioChannel(1, 0),
                    IDPub,
-                   isToggleMember: false));
+                   toggle: false));
             for (int i = 1; i <= 4; i++)
                 c.AddRange(MakeCommandLinkToggleOrSingle(Resources.STR_AUDIO + ":" + Resources.STR_MAIN + 1.ToString() + "-" + Resources.STR_IN + i.ToString(),
                     ExecutionConditionInfoFactory.GetTypeAudioChannel(1, i),
                     IDPub,
-                    isToggleMember: false));
+                    toggle: false));
 
             return c;
         }

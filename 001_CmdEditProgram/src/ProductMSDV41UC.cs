@@ -173,7 +173,7 @@ namespace CmdEditProgram
                     NAME,
                     ExecutionConditionInfoFactory.GetTypeCommand(Afunc[i]),
                     IDPub,
-                    isToggleMember: true);
+                    toggle: true);
 
                 foreach (var k in link1)
                     k.Toggle = 1;
@@ -188,14 +188,14 @@ namespace CmdEditProgram
                     Resources.STR_POWER + " " + Resources.STR_ON,
                     new ExecutionConditionInfo(LinkType.PowerOn),
                     IDPub,
-                    isToggleMember: false));
+                    toggle: false));
 
             c.AddRange(
                 MakeCommandLinkToggleOrSingle(
                     Resources.STR_STANDBY,
                     new ExecutionConditionInfo(LinkType.PowerOff),
                     IDPub,
-                    isToggleMember: false));
+                    toggle: false));
 
             // 40-
             IDPub.SetCount(39);
@@ -205,7 +205,7 @@ namespace CmdEditProgram
                     Resources.STR_VIDEO + ":" + Resources.STR_MAIN + 1.ToString() + "-" + Resources.STR_OFF,
                     ExecutionConditionInfoFactory.GetTypeVideoChannel(1, 0),
                     IDPub,
-                    isToggleMember: false));
+                    toggle: false));
             // Link-0~3はINをIDの抽象化のもと作成
             for (int i = 1; i <= 4; i++)
                 c.AddRange(
@@ -213,19 +213,19 @@ namespace CmdEditProgram
                         Resources.STR_VIDEO + ":" + Resources.STR_MAIN + 1.ToString() + "-" + Resources.STR_IN + i.ToString(),
                         ExecutionConditionInfoFactory.GetTypeVideoChannel(1, i),
                         IDPub,
-                        isToggleMember: false));
+                        toggle: false));
 
             // 50-
             IDPub.SetCount(49);
             c.AddRange(MakeCommandLinkToggleOrSingle(Resources.STR_AUDIO + ":" + Resources.STR_MAIN + 1.ToString() + "-" + Resources.STR_OFF,
                    ExecutionConditionInfoFactory.GetTypeAudioChannel(1, 0),
                    IDPub,
-                   isToggleMember: false));
+                   toggle: false));
             for (int i = 1; i <= 4; i++)
                 c.AddRange(MakeCommandLinkToggleOrSingle(Resources.STR_AUDIO + ":" + Resources.STR_MAIN + 1.ToString() + "-" + Resources.STR_IN + i.ToString(),
                     ExecutionConditionInfoFactory.GetTypeAudioChannel(1, i),
                     IDPub,
-                    isToggleMember: false));
+                    toggle: false));
 
             return c;
         }

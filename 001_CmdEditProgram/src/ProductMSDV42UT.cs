@@ -372,7 +372,7 @@ namespace CmdEditProgram
         /// <returns>タリー出力の取得ID</returns>
         protected override int GetPortNumberInTallyOutput()
         {
-            return (int)ProductCommand.GET_TALLY1;
+            return 0x01000000;
         }
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace CmdEditProgram
         /// <returns>CEC変換出力の取得ID</returns>
         protected override int GetPortNumberInCEC()
         {
-            return (int)ProductCommand.GET_CEC1;
+            return 0x02000000;
         }
 
         protected override void SetUnitMenuCommandTable()

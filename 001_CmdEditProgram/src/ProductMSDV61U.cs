@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CmdEditProgram.UserControlPortMonitoring;
 
 using System.Text.RegularExpressions;
 

@@ -1,4 +1,3 @@
-using CmdEditProgram.UserControlPortMonitoring;
 using System;
 using System.Collections.Generic;
 using System.Linq;

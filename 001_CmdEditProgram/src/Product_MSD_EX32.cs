@@ -65,11 +65,11 @@ namespace CmdEditProgram
             for (int i = 0; i <= tallyChared.Length - 1; i++)
             {
                 string toggleName = "TENKEY  " + i;
-                link.AddRange(MakeCommandLinkToggleOrSingle(toggleName, ExecutionConditionInfoFactory.GetTypeCommand(tallyChared[i]), idPublisher, isToggle: true));
+                link.AddRange(MakeCommandLinkToggleOrSingle(toggleName, ExecutionConditionInfoFactory.GetTypeCommand(tallyChared[i]), idPublisher, toggle: true));
             }
 
             //電源リンク
-            link.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON, new ExecutionConditionInfo(LinkType.PowerOn), idPublisher, isToggle: false));
+            link.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON, new ExecutionConditionInfo(LinkType.PowerOn), idPublisher, toggle: false));
 
             return link;
         }

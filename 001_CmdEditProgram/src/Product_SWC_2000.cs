@@ -67,12 +67,12 @@ namespace CmdEditProgram
             {
                 int idx = i + 1;
                 string toggleName = "BUTTON  " + idx;
-                link.AddRange(MakeCommandLinkToggleOrSingle(toggleName, ExecutionConditionInfoFactory.GetTypeCommand(buttonChared[i]), idPublisher, isToggle: true));
+                link.AddRange(MakeCommandLinkToggleOrSingle(toggleName, ExecutionConditionInfoFactory.GetTypeCommand(buttonChared[i]), idPublisher, toggle: true));
             }
 
             //電源リンク
-            link.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON, new ExecutionConditionInfo(LinkType.PowerOn), idPublisher, isToggle: false));
-            link.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_OFF, new ExecutionConditionInfo(LinkType.PowerOff), idPublisher, isToggle: false));
+            link.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON, new ExecutionConditionInfo(LinkType.PowerOn), idPublisher, toggle: false));
+            link.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_OFF, new ExecutionConditionInfo(LinkType.PowerOff), idPublisher, toggle: false));
             return link;
         }
         

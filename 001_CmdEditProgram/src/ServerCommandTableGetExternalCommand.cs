@@ -69,7 +69,7 @@ namespace CmdEditProgram
             string portNumber = unitData.UnitExternalCommand[commandIndex].PortNumber.ToString();
             receiveCommand += "," + delay;
             receiveCommand += "," + portNumber;
-            if (unitData.UnitExternalCommand[commandIndex].PortMode == PortMode.Com)
+            if (unitData.UnitExternalCommand[commandIndex].PortMode == PortMode.Normal)
             {
                 ControlCommunicationCommand cccData = unitData.UnitExternalCommand[commandIndex].ControlCommunicationCommand;
                 string comName = unitData.UnitExternalCommand[commandIndex].Memo.Value;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CondEditRemote;
 using GeneralPurpose;
 using System.Windows.Forms;
 

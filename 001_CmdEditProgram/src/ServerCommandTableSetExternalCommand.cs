@@ -76,7 +76,7 @@ namespace CmdEditProgram
             unitData.UnitExternalCommand[numberOfExternalCommand - 1].Delay.TrySetValue(Delay);
             unitData.UnitExternalCommand[numberOfExternalCommand - 1].PortNumber = PortNumber;
 
-            if (unitData.UnitExternalCommand[numberOfExternalCommand - 1].PortMode == PortMode.Com)
+            if (unitData.UnitExternalCommand[numberOfExternalCommand - 1].PortMode == PortMode.Normal)
             {
                 string Memo = "";
                 for (int num1 = 0; num1 < strArray[3].Length - 1; num1++)

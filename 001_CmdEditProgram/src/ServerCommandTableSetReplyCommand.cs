@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CondEditRemote;
 using GeneralPurpose;
 using System.Windows.Forms;
 

@@ -15,6 +15,11 @@ namespace CmdEditProgram
         public int CommandDataSizeMax { get; private set; } = 30;
 
         /// <summary>
+        /// 返信コマンドのマスクデータ長（コマンドデータと同じ長さ）
+        /// </summary>
+        public int LengthOfMaskData => this.CommandDataSizeMax;
+
+        /// <summary>
         /// CEC最大割り当て個数
         /// </summary>
         public int NumberOfCECCommand { get; private set; } = 4;

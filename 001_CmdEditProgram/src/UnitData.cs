@@ -187,8 +187,6 @@ namespace CmdEditProgram {
 
                         switch (target.Format.BaudRate) {
                             case BaudRate.Bps_14400:
-                            case BaudRate.Bps_56000:
-                            case BaudRate.Bps_128000:
                                 {
                                     // 上記の場合は変更
                                     this.UnitRSCommunication[i].Format.BaudRate = BaudRate.Bps_38400;

@@ -31,7 +31,7 @@ namespace CmdEditProgram
         {
             MessageLog messageLog = this.Client.SendCommand(command);
 
-            if(string.IsNullOrEmpty(messageLog.Message) || messageLog.ErrorCode != ErrorCode.Suc)
+            if(string.IsNullOrEmpty(messageLog.Message) || messageLog.ErrorCode != ErrorCode.NORMAL)
             {
                 return false;
             }
@@ -43,7 +43,7 @@ namespace CmdEditProgram
         {
             MessageLog messageLog = this.Client.SendCommand(command);
             
-            if (string.IsNullOrEmpty(messageLog.Message) || messageLog.ErrorCode != ErrorCode.Suc)
+            if (string.IsNullOrEmpty(messageLog.Message) || messageLog.ErrorCode != ErrorCode.NORMAL)
             {
                 return false;
             }

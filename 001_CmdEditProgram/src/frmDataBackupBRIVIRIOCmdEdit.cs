@@ -13,14 +13,9 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using DeviceController.V2;
-using DeviceController.V2.Bulk;
-using DeviceController.V2.Command;
 using GeneralPurpose;
 using CmdEditProgram.Properties;
-using MD_Slot_Ctrl;
 using static System.Net.Mime.MediaTypeNames;
-using static CmdEditProgram.frmCrossRefreshBRIVIRIOCmdEdit;
 
 namespace CmdEditProgram
 {

@@ -99,7 +99,7 @@ namespace CmdEditProgram
 
                 ret.AddRange(MakeCommandLinkToggleOrSingle(commandString,ExecutionConditionInfoFactory.GetTypeCommand(commandNameGroupA2J[i]),
                     IdPublisher,
-                    doInc: true));
+                    toggle: true));
             }
 
             // Power on
@@ -107,14 +107,14 @@ namespace CmdEditProgram
                  MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON
                    , new ExecutionConditionInfo(LinkType.PowerOn)
                    , IdPublisher
-                   , doInc: false)
+                   , toggle: false)
                 );
             // Power off
             ret.AddRange(
                  MakeCommandLinkToggleOrSingle(Properties.Resources.STR_STANDBY
                   , new ExecutionConditionInfo(LinkType.PowerOff)
                   , IdPublisher
-                  , doInc: false)
+                  , toggle: false)
                );
 
             for (int o = 1; o <= 8; o++)
@@ -127,7 +127,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_DISPLAY + o + " " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON
                           , ExecutionConditionInfoFactory.GetTypeDisplay(1, o)
                           , IdPublisher
-                          , doInc: false
+                          , toggle: false
                         )
                     );
 
@@ -137,7 +137,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_DISPLAY + o + " " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_OFF
                           , ExecutionConditionInfoFactory.GetTypeDisplay(0, o)
                           , IdPublisher
-                          , doInc: false
+                          , toggle: false
                         )
                     );
                 }else
@@ -157,7 +157,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_VIDEO + ":" + Properties.Resources.STR_OUT + o.ToString() + "-" + Properties.Resources.STR_IN + i.ToString()
                             , ExecutionConditionInfoFactory.GetTypeVideoChannel(o, i)
                             , IdPublisher
-                            , doInc: false
+                            , toggle: false
                             )
                         );
                 }
@@ -168,7 +168,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_VIDEO + ":" + Properties.Resources.STR_OUT + o.ToString() + "-" + Properties.Resources.STR_OFF
                             , ExecutionConditionInfoFactory.GetTypeVideoChannel(o, 0)
                             , IdPublisher
-                            , doInc: false
+                            , toggle: false
                             )
                 );
 
@@ -181,7 +181,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_AUDIO + ":" + Properties.Resources.STR_OUT + o.ToString() + "-" + Properties.Resources.STR_IN + i.ToString()
                             , ExecutionConditionInfoFactory.GetTypeAudioChannel(o, i)
                             , IdPublisher
-                            , doInc: false
+                            , toggle: false
                             )
                         );
                 }
@@ -192,7 +192,7 @@ namespace CmdEditProgram
                             Properties.Resources.STR_AUDIO + ":" + Properties.Resources.STR_OUT + o.ToString() + "-" + Properties.Resources.STR_OFF
                             , ExecutionConditionInfoFactory.GetTypeAudioChannel(o, 0)
                             , IdPublisher
-                            , doInc: false)
+                            , toggle: false)
                 );
             }
             return ret;

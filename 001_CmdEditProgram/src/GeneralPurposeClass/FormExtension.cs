@@ -15,7 +15,7 @@ namespace CmdEditProgram.GeneralPurposeClass
         /// </summary>
         /// <param name="parent"></param>
         /// <returns></returns>
-        public static List<Control> GetInnerControlAll(Control parent)
+        public static List<Control> GetInnerControlAll(this Control parent)
         {
             var result = new List<Control>();
 
