@@ -35,7 +35,6 @@ namespace CmdEditProgram
 
         public void Clear()
         {
-            this.Visible = 0;
             this.Toggle = 0;
             this.StartupStatus = 0;
             this.LinkData = new List<int>();
@@ -43,12 +42,12 @@ namespace CmdEditProgram
 
         public CommandLink Clone()
         {
-            return new CommandLink(this.Name, this.ExecutionConditionInfo , this.Visible, this.ID){Toggle = this.Toggle, StartupStatus = this.StartupStatus, LinkData = this.LinkData };
+            return new CommandLink(this.Name, this.ExecutionConditionInfo , this.Visible, this.ID){Toggle = this.Toggle, StartupStatus = this.StartupStatus, LinkData = new List<int>(this.LinkData) };
         }
 
         public bool TakeOver(CommandLink copySource)
         {
-            this.LinkData = copySource.LinkData;
+            this.LinkData = new List<int>(copySource.LinkData);
             this.StartupStatus = copySource.StartupStatus;
 
             if (this.Toggle != 1)

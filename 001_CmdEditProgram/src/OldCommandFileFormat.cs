@@ -142,10 +142,10 @@ namespace CmdEditProgram
                     { "MSD-702" },
                     { "ICP-9401" },
                     { "MSD-EX32" },
-                    { "MSD-7201" },
-                    { "MSD-7202" },
-                    { "MSD-7203" },
-                    { "MSD-7204" },
+                    { "MSD-7201UHD/TB" },
+                    { "MSD-7202UHD/TB" },
+                    { "MSD-7203UHD/TB" },
+                    { "MSD-7204UHD/TB" },
                     { "SWC-2000" }
             };
 
@@ -235,7 +235,7 @@ namespace CmdEditProgram
                 }
                 return;
             }
-            else if((int)OldCommunicationIndex.LAN1 < index & index < (int)OldCommunicationIndex.OUT1B)
+            else if((int)OldCommunicationIndex.LAN1 <= index & index < (int)OldCommunicationIndex.OUT1B)
             {
                 //LANポート
                 int tmpIndex = index - (int)OldCommunicationIndex.LAN1;

@@ -90,7 +90,7 @@ namespace CmdEditProgram
             for (int i = 0; i <= commandName.Length - 1; i++)
             {
                 string str = "COMMAND " + commandName[i];
-                commandLinks.AddRange(MakeCommandLinkToggleOrSingle(str, ExecutionConditionInfoFactory.GetTypeCommand(commandName[i]), id));
+                commandLinks.AddRange(MakeCommandLinkToggleOrSingle(str, ExecutionConditionInfoFactory.GetTypeCommand(commandName[i]), id, true));
             }
 
             commandLinks.AddRange(MakeCommandLinkToggleOrSingle(Resources.STR_POWER + " " + Resources.STR_ON, new ExecutionConditionInfo(LinkType.PowerOn), id, false));

@@ -221,6 +221,14 @@ namespace CmdEditProgram
                     value = 3;
                     break;
 
+                case CmdEditProgram.BaudRate.Bps_57600:
+                    value = 4;
+                    break;
+
+                case CmdEditProgram.BaudRate.Bps_115200:
+                    value = 5;
+                    break;
+
                 default:                                                       
                     value = 3;                                   
                     break;

@@ -74,13 +74,10 @@ namespace CmdEditProgram
 
         public new SubnetMaskSetting Clone()
         {
-            return new SubnetMaskSetting((int[])this.InitialValue.ToArray().Clone())
-            {
-                DotAddress1 = this.DotAddress1,
-                DotAddress2 = this.DotAddress2,
-                DotAddress3 = this.DotAddress3,
-                DotAddress4 = this.DotAddress4,
-            };
+            // 1桁ずつ代入すると残り3桁との組合せで検証されて弾かれる桁が出るので、4桁まとめて設定する
+            var clone = new SubnetMaskSetting((int[])this.InitialValue.ToArray().Clone());
+            clone.TrySetValue(new[] { this.DotAddress1, this.DotAddress2, this.DotAddress3, this.DotAddress4 });
+            return clone;
         }
 
         /// <summary>
@@ -90,11 +87,7 @@ namespace CmdEditProgram
         /// <returns>結果。</returns>
         public new bool TakeOver(SubnetMaskSetting source)
         {
-            this.DotAddress1 = source.DotAddress1;
-            this.DotAddress2 = source.DotAddress2;
-            this.DotAddress3 = source.DotAddress3;
-            this.DotAddress4 = source.DotAddress4;
-            return true;
+            return this.TrySetValue(new[] { source.DotAddress1, source.DotAddress2, source.DotAddress3, source.DotAddress4 });
         }
 
         /// <summary>

@@ -49,7 +49,15 @@ namespace CmdEditProgram {
         //複製を作成する
         public UnitData Clone() {
 
-            var temp = new UnitData((Product)System.Activator.CreateInstance(UnitProduct.GetType()));
+            // 新しい機種インスタンスには、機種が持つ状態（バージョン、オプションボード数、オプションコネクタ）も写す
+            var product = (Product)System.Activator.CreateInstance(UnitProduct.GetType());
+            product.ProductVersion = UnitProduct.ProductVersion;
+            if (product is IOptionBoard optionBoard) { optionBoard.OptionBoad = ((IOptionBoard)UnitProduct).OptionBoad; }
+            if (product is IOptionConnector connector) {
+                connector.OptionOutputConnectorTypes = (OptionOutputConnectorType[])((IOptionConnector)UnitProduct).OptionOutputConnectorTypes.Clone();
+                connector.IsInputOption = ((IOptionConnector)UnitProduct).IsInputOption;
+            }
+            var temp = new UnitData(product);
 
             for (int i = 0; i <= temp.UnitExternalCommand.Length - 1; i++) {
                 if (this.UnitExternalCommand.Length - 1 < i) {
@@ -178,10 +186,6 @@ namespace CmdEditProgram {
                     var target = this.UnitRSCommunication.First(s => s.PortType == rs.PortType);
                     target.IfCanTakeOver(rs);
 
-                    if (this.UnitRSCommunication.Length - 1 < i) {
-                        break;
-                    }
-
                     // MSD701/AMP7系の場合はボーレートを38400に変更
                     if (RSCommunicatiionPattern.IsAfterMSD701AMPPattern(this.UnitProduct.ProductName)) {
 
@@ -189,7 +193,7 @@ namespace CmdEditProgram {
                             case BaudRate.Bps_14400:
                                 {
                                     // 上記の場合は変更
-                                    this.UnitRSCommunication[i].Format.BaudRate = BaudRate.Bps_38400;
+                                    target.Format.BaudRate = BaudRate.Bps_38400;
                                     break;
                                 }
 

@@ -58,6 +58,8 @@ namespace CmdEditProgram {
         public ValueMap(Parameter[] map) {
             this.Map = map;
             this.InitialValue = map[0].Value;
+            this.Start = this.Map.Select(s => s.Value).Min();
+            this.Last = this.Map.Select(s => s.Value).Max();
         }
 
         public ValueMap(int initialValue, params ValueRange[] ranges) {

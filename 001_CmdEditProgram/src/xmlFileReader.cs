@@ -155,7 +155,7 @@ namespace CmdEditProgram
                 {
                     case "Index":
                         if (!int.TryParse(reader.ReadString(), out index)) { return; }
-                        if (UnitData.UnitLANCommunication.Count() < index) { return; }
+                        if (UnitData.UnitLANCommunication.Count() <= index) { return; }
                         lanc = UnitData.UnitLANCommunication[index];
                         break;
                     case "IPAddress":
@@ -225,7 +225,7 @@ namespace CmdEditProgram
                 {
                     case "Index":
                         if (!int.TryParse(reader.ReadString(), out index)) { return; }
-                        if (UnitData.UnitRSCommunication.Count() < index) { return; }
+                        if (UnitData.UnitRSCommunication.Count() <= index) { return; }
                         rscom = UnitData.UnitRSCommunication[index];
                         break;
 
@@ -245,30 +245,30 @@ namespace CmdEditProgram
 
                     case "Baudrate":
                         if (rscom == null) { return; }
-                        int baudrate;
-                        if (!int.TryParse(reader.ReadString(), out baudrate)) { return; }
-                        rscom.Format.BaudRate = (BaudRate)baudrate;
+                        BaudRate baudrate;
+                        if (!Enum.TryParse(reader.ReadString(), out baudrate)) { return; }
+                        rscom.Format.BaudRate = baudrate;
                         break;
 
                     case "DataBit":
                         if (rscom == null) { return; }
-                        int databit;
-                        if (!int.TryParse(reader.ReadString(), out databit)) { return; }
-                        rscom.Format.DataBits = (DataBit)databit;
+                        DataBit databit;
+                        if (!Enum.TryParse(reader.ReadString(), out databit)) { return; }
+                        rscom.Format.DataBits = databit;
                         break;
 
                     case "Parity":
                         if (rscom == null) { return; }
-                        int parity;
-                        if (!int.TryParse(reader.ReadString(), out parity)) { return; }
-                        rscom.Format.Parity = (ParityCheck)parity;
+                        ParityCheck parity;
+                        if (!Enum.TryParse(reader.ReadString(), out parity)) { return; }
+                        rscom.Format.Parity = parity;
                         break;
 
                     case "StopBit":
                         if (rscom == null) { return; }
-                        int stopbit;
-                        if (!int.TryParse(reader.ReadString(), out stopbit)) { return; }
-                        rscom.Format.StopBits = (StopBit)stopbit;
+                        StopBit stopbit;
+                        if (!Enum.TryParse(reader.ReadString(), out stopbit)) { return; }
+                        rscom.Format.StopBits = stopbit;
                         break;
                 }
             }
@@ -351,7 +351,7 @@ namespace CmdEditProgram
                 {
                     case "Index":
                         if (!int.TryParse(reader.ReadString(), out index)) { return; }
-                        if (UnitData.UnitLANOperation.Count() < index) { return; }
+                        if (UnitData.UnitLANOperation.Count() <= index) { return; }
                         lanop = UnitData.UnitLANOperation[index];
                         break;
 
@@ -445,7 +445,7 @@ namespace CmdEditProgram
                 {
                     case "Index":
                         if (!int.TryParse(reader.ReadString(), out index)) { return; }
-                        if (UnitData.UnitExternalCommand.Count() < index) { return; }
+                        if (UnitData.UnitExternalCommand.Count() <= index) { return; }
                         excmd = UnitData.UnitExternalCommand[index];
                         break;
 
@@ -479,7 +479,7 @@ namespace CmdEditProgram
                         excmd.ControlCommunicationCommand.Interval.TrySetValue(data);
                         break;
 
-                    case " Retryover":
+                    case "Retryover":
                         if (excmd == null) { return; }
                         if (!int.TryParse(reader.ReadString(), out data)) { return; }
                         excmd.ControlCommunicationCommand.Retryover.TrySetValue(data);
@@ -619,7 +619,7 @@ namespace CmdEditProgram
                 {
                     case "Index":
                         if (!int.TryParse(reader.ReadString(), out index)) { return; }
-                        if (UnitData.UnitReplyCommand.Count() < index) { return; }
+                        if (UnitData.UnitReplyCommand.Count() <= index) { return; }
                         reply = UnitData.UnitReplyCommand[index];
                         break;
 
@@ -701,7 +701,7 @@ namespace CmdEditProgram
                 {
                     case "Index":
                         if (!int.TryParse(reader.ReadString(), out index)) { return; }
-                        if (UnitData.UnitCommandLink.Count() < index) { return; }
+                        if (UnitData.UnitCommandLink.Count() <= index) { return; }
                         link = UnitData.UnitCommandLink[index];
                         break;
 

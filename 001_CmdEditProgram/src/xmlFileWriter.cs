@@ -116,7 +116,7 @@ namespace CmdEditProgram
                     }
 
                     //CommandLink
-                    for (int i = 0; i <= (specification.CommandEditSpec.NumberOfCommandLink - 1); i++)
+                    for (int i = 0; i <= (this.UnitData.UnitCommandLink.Length - 1); i++)
                     {
                         getCommandLinkText(i, tmpWriter);
                     }
