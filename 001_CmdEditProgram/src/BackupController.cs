@@ -73,7 +73,7 @@ namespace CmdEditProgram
             }
             string messageId = this.Product.UnitMenuCommandTable[ProductCommand.GET_BACKUP].ToSendCommandFromMenuData(BackupInfo, null);
             MessageLog messageLog = this.CommandClient.SendCommand(messageId, TimeOut);
-            return messageLog.ErrorCode == MessageErrorCode.COMPLETED ? messageLog.Message : string.Empty;
+            return messageLog.ErrorCode == ErrorCode.NORMAL ? messageLog.Message : string.Empty;
         }
 
 

@@ -74,7 +74,7 @@ namespace CmdEditProgram
             {
                 string messageId_GMS = string.Format("@GDG,GMS,{0}", i);
                 MessageLog messageLog = this.CommandClient.SendCommand(messageId_GMS, TimeOut);
-                if (messageLog.ErrorCode != MessageErrorCode.COMPLETED)
+                if (messageLog.ErrorCode != ErrorCode.NORMAL)
                 {
                     return null;
                 }

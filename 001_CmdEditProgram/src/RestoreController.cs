@@ -67,7 +67,7 @@ namespace CmdEditProgram
                 messageLog = this.CommandClient.SendRestore(@string, TimeOut);
             }
             this.CommandClient.Close();
-            if (messageLog.ErrorCode != MessageErrorCode.COMPLETED)
+            if (messageLog.ErrorCode != ErrorCode.NORMAL)
             {
                 return false;
             }

@@ -59,7 +59,7 @@ namespace CmdEditProgram
                 else
                 {
                     MessageLog messageLog = this.CommandClient.SendRestore(message, TimeOut);
-                    if (messageLog.ErrorCode != MessageErrorCode.COMPLETED)
+                    if (messageLog.ErrorCode != ErrorCode.NORMAL)
                     {
                         return false;
                     }

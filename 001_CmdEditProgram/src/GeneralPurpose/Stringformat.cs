@@ -7,7 +7,7 @@ namespace GeneralPurpose
     static class StringFormat
     {
 
-        public static int mGetParamString(string pMsg, ref string[] pParamString, bool pMsgFlag)
+        public static int mGetParamString(string pMsg, ref string[] pParamString, bool pMsgFlag = true)
         {
             string wMsg = pMsg;
             int wCount;
