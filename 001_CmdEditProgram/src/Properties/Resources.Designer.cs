@@ -2085,5 +2085,53 @@ namespace CmdEditProgram.Properties {
                 return ResourceManager.GetString("STR220", resourceCulture);
             }
         }
+        
+        internal static string STR_MENU_FILE {
+            get {
+                return ResourceManager.GetString("STR_MENU_FILE", resourceCulture);
+            }
+        }
+        
+        internal static string STR_MENU_NEW {
+            get {
+                return ResourceManager.GetString("STR_MENU_NEW", resourceCulture);
+            }
+        }
+        
+        internal static string STR_MENU_LIST {
+            get {
+                return ResourceManager.GetString("STR_MENU_LIST", resourceCulture);
+            }
+        }
+        
+        internal static string STR_MENU_EXIT {
+            get {
+                return ResourceManager.GetString("STR_MENU_EXIT", resourceCulture);
+            }
+        }
+        
+        internal static string STR_MENU_UNIT {
+            get {
+                return ResourceManager.GetString("STR_MENU_UNIT", resourceCulture);
+            }
+        }
+        
+        internal static string STR_MENU_SETTINGS {
+            get {
+                return ResourceManager.GetString("STR_MENU_SETTINGS", resourceCulture);
+            }
+        }
+        
+        internal static string STR_MENU_CONNECTION {
+            get {
+                return ResourceManager.GetString("STR_MENU_CONNECTION", resourceCulture);
+            }
+        }
+        
+        internal static string STR_MENU_LANCOM {
+            get {
+                return ResourceManager.GetString("STR_MENU_LANCOM", resourceCulture);
+            }
+        }
     }
 }
