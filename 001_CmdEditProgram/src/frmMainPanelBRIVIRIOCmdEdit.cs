@@ -183,7 +183,7 @@ namespace CmdEditProgram
             }
             catch (IOException)
             {
-                MessageBox.Show(Resources.STR040, Resources.STR_SYSTEM_NAME, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show(Resources.InvalidCommandFile, Resources.STR_SYSTEM_NAME, MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
             RefreshAll();
         }

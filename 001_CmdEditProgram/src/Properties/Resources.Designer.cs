@@ -2133,5 +2133,11 @@ namespace CmdEditProgram.Properties {
                 return ResourceManager.GetString("STR_MENU_LANCOM", resourceCulture);
             }
         }
+        
+        internal static string InvalidCommandFile {
+            get {
+                return ResourceManager.GetString("InvalidCommandFile", resourceCulture);
+            }
+        }
     }
 }
