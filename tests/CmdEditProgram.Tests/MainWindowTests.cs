@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CmdEditProgram.Properties;
+using Xunit;
+
+namespace CmdEditProgram.Tests
+{
+    /// <summary>
+    /// The main window, created through its own constructor and driven through its menu, combo and tree.
+    /// Each test points the user settings at a settings file in its own temp folder and puts the user
+    /// settings back when it ends, so Main.Save() touches neither the real settings file nor other tests.
+    /// </summary>
+    public sealed class MainWindowTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly string savedProductType = Settings.Default.ProductType;
+        private readonly string savedConfigurationFileName = Settings.Default.ConfigurationFileName;
+
+        public MainWindowTests()
+        {
+            Directory.CreateDirectory(dir);
+            string configFileName = Path.Combine(dir, "CmdEditConfig.txt");
+            new ConfigFile(new FileWriter(), new FileReader()).Write(new ApplicationConfiguration
+            {
+                ConnectFlag = ConnectionType.LAN,
+                ComPort = 1,
+                BaudRate = BaudRate.Bps_9600,
+                DataBit = DataBit.Bit_8,
+                ParityCheck = ParityCheck.None,
+                StopBit = StopBit.Bit_1,
+                IPAddress = new[] { 127, 0, 0, 1 },
+                PortNumber = 1,
+                SettingFileName = configFileName,
+                CommandFileName = "",
+                ListFileName = "",
+                BackupFileName = "",
+            }, configFileName);
+            Settings.Default.ConfigurationFileName = configFileName;
+            Settings.Default.ProductType = "MSD-5404";
+        }
+
+        public void Dispose()
+        {
+            Settings.Default.ProductType = savedProductType;
+            Settings.Default.ConfigurationFileName = savedConfigurationFileName;
+            Settings.Default.Save();
+            Directory.Delete(dir, true);
+        }
+
+        private static T Find<T>(Form window, string name) where T : Control
+        {
+            return (T)window.Controls.Find(name, true).Single();
+        }
+
+        private static void Click(Form window, string menuItemName)
+        {
+            ((MenuStrip)window.MainMenuStrip).Items.Cast<ToolStripMenuItem>()
+                .SelectMany(x => x.DropDownItems.Cast<ToolStripItem>()).Single(x => x.Name == menuItemName).PerformClick();
+        }
+
+        /// <summary>Answers the file dialog that opens: types the path into its file-name box and clicks its button.</summary>
+        private static Ui AnswerFileDialog(string path, string button)
+        {
+            return new Ui(form =>
+            {
+                var fileName = Ui.Find<ComboBox>(form).FirstOrDefault(x => x.GetType() == typeof(ComboBox) && x.DropDownStyle == ComboBoxStyle.DropDown);
+                if (fileName == null) return false;
+                fileName.Text = path;
+                return Ui.ClickButton(form, button);
+            });
+        }
+
+        private static string[] Rows(Form window, ProductMenu section)
+        {
+            TreeNode root = Find<TreeView>(window, "treeCommand").Nodes.Cast<TreeNode>().Single(x => (ProductMenu)x.Tag == section);
+            return root.Nodes.Cast<TreeNode>().Select(x => x.Text).ToArray();
+        }
+
+        [Fact]
+        public void ProductChangeCarriesTheDataOverAndShowsTheNewModel()
+        {
+            using (var window = new frmMainPanelBRIVIRIOCmdEdit())
+            {
+                window.Show();
+                Assert.Equal("MSD-5404", Find<ComboBox>(window, "cmbProduct").Text);
+                Assert.True(window.Main.UnitData.UnitExternalCommand[0].Memo.TrySetValue("PWR ON"));
+
+                Find<ComboBox>(window, "cmbProduct").SelectedItem = "MSD-5403";
+
+                Assert.Equal("MSD-5403", window.Main.UnitData.UnitProduct.ProductName);
+                Assert.Equal("PWR ON", window.Main.UnitData.UnitExternalCommand[0].Memo.Value);
+                Assert.Equal("CMD1 PWR ON", Rows(window, ProductMenu.EXTERNAL_COMMAND)[0]);
+                Assert.Equal(window.Main.UnitData.UnitExternalCommand.Length, Rows(window, ProductMenu.EXTERNAL_COMMAND).Length);
+                Assert.Equal(window.Main.GetNumberOfCommandLinkNode(), Rows(window, ProductMenu.COMMAND_LINK).Length);
+            }
+        }
+
+        [Fact]
+        public void SavedCommandFileOpensAgainWithItsModelAndData()
+        {
+            string file = Path.Combine(dir, "ControlCommand.txt");
+            using (var window = new frmMainPanelBRIVIRIOCmdEdit())
+            {
+                window.Show();
+                Assert.True(window.Main.UnitData.UnitExternalCommand[1].Memo.TrySetValue("INPUT 2"));
+                Assert.True(window.Main.UnitData.UnitReplyCommand[0].Memo.TrySetValue("ACK"));
+
+                using (AnswerFileDialog(file, "Save")) { Click(window, "mnuSave"); }
+                Assert.True(File.Exists(file));
+                Assert.Equal("ControlCommand.txt", Find<Label>(window, "lblFileName").Text);
+
+                Find<ComboBox>(window, "cmbProduct").SelectedItem = "MSD-5403";
+                Click(window, "mnuNew");
+                Assert.Equal("CMD2 ", Rows(window, ProductMenu.EXTERNAL_COMMAND)[1]);
+
+                using (AnswerFileDialog(file, "Open")) { Click(window, "mnuOpen"); }
+
+                Assert.Equal("MSD-5404", window.Main.UnitData.UnitProduct.ProductName);
+                Assert.Equal("MSD-5404", Find<ComboBox>(window, "cmbProduct").Text);
+                Assert.Equal("CMD2 INPUT 2", Rows(window, ProductMenu.EXTERNAL_COMMAND)[1]);
+                Assert.Equal("CMD1 ACK", Rows(window, ProductMenu.REPLY_COMMAND)[0]);
+            }
+        }
+
+        [Fact]
+        public void UnreadableCommandFileIsReportedAndTheDataStays()
+        {
+            string file = Path.Combine(dir, "broken.txt");
+            File.WriteAllText(file, "not a command file");
+            using (var window = new frmMainPanelBRIVIRIOCmdEdit())
+            {
+                window.Show();
+                Assert.True(window.Main.UnitData.UnitExternalCommand[0].Memo.TrySetValue("KEEP"));
+                bool reported = false;
+
+                using (AnswerFileDialog(file, "Open"))
+                using (new Ui(form =>
+                {
+                    if (form.Text != Resources.STR_SYSTEM_NAME) return false;
+                    return reported = Ui.ClickButton(form, "OK");
+                }))
+                {
+                    Click(window, "mnuOpen");
+                }
+
+                Assert.True(reported);
+                Assert.Equal("CMD1 KEEP", Rows(window, ProductMenu.EXTERNAL_COMMAND)[0]);
+            }
+        }
+
+        [Fact]
+        public void ClosingRemembersTheModelForTheNextStart()
+        {
+            using (var window = new frmMainPanelBRIVIRIOCmdEdit())
+            {
+                window.Show();
+                Find<ComboBox>(window, "cmbProduct").SelectedItem = "MSD-702";
+                window.Close();
+            }
+
+            using (var window = new frmMainPanelBRIVIRIOCmdEdit())
+            {
+                Assert.Equal("MSD-702", window.Main.UnitData.UnitProduct.ProductName);
+                Assert.Equal("MSD-702", Find<ComboBox>(window, "cmbProduct").Text);
+            }
+        }
+    }
+}
