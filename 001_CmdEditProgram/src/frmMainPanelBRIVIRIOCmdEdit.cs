@@ -141,7 +141,7 @@ namespace CmdEditProgram
             OpenNodeDialog(e.Node);
         }
 
-        private void treeCommand_KeyDown(object sender, KeyEventArgs e)
+        private void treeCommand_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter && treeCommand.SelectedNode != null)
             {
