@@ -100,6 +100,7 @@ namespace CmdEditProgram
             {
                 link.Nodes.Add(CommandLinkText(i));
             }
+            treeCommand.ExpandAll();
             treeCommand.EndUpdate();
         }
 
