@@ -1,0 +1,97 @@
+/*
+ * Stands in for one unit (a video matrix switcher of the model given on the command line) that the program
+ * reads, writes, backs up and restores over LAN or RS-232C.
+ *   LAN:      mono UnitStandIn.exe <model> --lan <port>      listens on 127.0.0.1:<port>
+ *   RS-232C:  mono UnitStandIn.exe <model> --com <n>         links a pseudo-terminal as ./COM<n> (socat)
+ * It answers every line with one line (see Unit.cs) and keeps its state until it is stopped.
+ */
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace CmdEditProgram.Stubs
+{
+    internal static class Program
+    {
+        private static int Main(string[] args)
+        {
+            if (args.Length != 3 || (args[1] != "--lan" && args[1] != "--com"))
+            {
+                Console.Error.WriteLine("usage: UnitStandIn <model> --lan <port> | --com <n>");
+                return 2;
+            }
+            int number = int.Parse(args[2]);
+            if (args[1] == "--lan")
+            {
+                var listener = new TcpListener(IPAddress.Loopback, number);
+                listener.Start();
+                var unit = new Unit(args[0], number);
+                Console.WriteLine("unit " + args[0] + " listening on 127.0.0.1:" + number);
+                ServeLan(listener, unit);
+            }
+            else
+            {
+                ServeCom(number, new Unit(args[0], 0));
+            }
+            return 0;
+        }
+
+        /// <summary>Accepts a connection at any time; every connection talks to the same unit.</summary>
+        public static void ServeLan(TcpListener listener, Unit unit)
+        {
+            while (true)
+            {
+                TcpClient client;
+                try { client = listener.AcceptTcpClient(); }
+                catch (SocketException) { return; }
+                catch (ObjectDisposedException) { return; }
+                new Thread(() => { using (client) Serve(client.GetStream(), unit); }) { IsBackground = true }.Start();
+            }
+        }
+
+        /// <summary>Links a pseudo-terminal pair with socat: ./COM&lt;n&gt; for the program, ./COM&lt;n&gt;.unit for this unit.</summary>
+        private static void ServeCom(int number, Unit unit)
+        {
+            string link = Path.GetFullPath("COM" + number);
+            var socat = Process.Start(new ProcessStartInfo("socat",
+                "pty,link=" + link + ",raw,echo=0 pty,link=" + link + ".unit,raw,echo=0") { UseShellExecute = false });
+            Console.CancelKeyPress += (s, e) => socat.Kill();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!socat.HasExited) socat.Kill(); };
+            while (!File.Exists(link + ".unit") && !socat.HasExited) Thread.Sleep(50);
+            Console.WriteLine("unit " + unit.ProductName + " on " + link);
+            using (var stream = new FileStream(link + ".unit", FileMode.Open, FileAccess.ReadWrite))
+            {
+                Serve(stream, unit);
+            }
+        }
+
+        /// <summary>Splits what comes in on CR and LF and answers each non-empty line with one line.</summary>
+        public static void Serve(Stream stream, Unit unit)
+        {
+            var buffer = new byte[4096];
+            var line = new StringBuilder();
+            try
+            {
+                int size;
+                while ((size = stream.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    foreach (char c in Encoding.ASCII.GetString(buffer, 0, size))
+                    {
+                        if (c != '\r' && c != '\n') { line.Append(c); continue; }
+                        if (line.Length == 0) continue;
+                        byte[] reply = Encoding.ASCII.GetBytes(unit.Answer(line.ToString()) + "\r\n");
+                        line.Clear();
+                        stream.Write(reply, 0, reply.Length);
+                        stream.Flush();
+                    }
+                }
+            }
+            catch (IOException) { }
+            catch (ObjectDisposedException) { }
+        }
+    }
+}
