@@ -102,6 +102,7 @@ namespace CmdEditProgram
             }
             treeCommand.ExpandAll();
             treeCommand.EndUpdate();
+            treeCommand.TopNode = external;
         }
 
         private string ExternalCommandText(int index)
