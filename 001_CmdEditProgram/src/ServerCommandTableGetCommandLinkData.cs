@@ -39,8 +39,7 @@ namespace CmdEditProgram
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
-            int numberOfCommandLink = unitData.UnitProduct.UnitSpecifications.CommandEditSpec.NumberOfCommandLink;
-            if (num1 < 1 || numberOfCommandLink < num1)
+            if (!unitData.UnitCommandLink.Any(link => link.ID == num1))
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
@@ -58,14 +57,15 @@ namespace CmdEditProgram
             {
                 return ErrorCodeExtension.ErrorCommand(ErrorCode.PARAMETER_ERROR);
             }
-            if (commandNo < 0 || unitData.UnitCommandLink.Count() <= commandNo)
+            var commandLink = unitData.UnitCommandLink.FirstOrDefault(link => link.ID == commandNo);
+            if (commandLink == null)
             {
                 return ErrorCodeExtension.ErrorCommand(ErrorCode.PARAMETER_ERROR);
             }
             result += commandNo.ToString();
 
             int num;
-            num = unitData.UnitCommandLink[commandNo].LinkData.Count;
+            num = commandLink.LinkData.Count;
             if (num == 0)
             {
                 result += ",0";
@@ -75,7 +75,7 @@ namespace CmdEditProgram
             string[] strArray2 = new string[num];
             for (int arrayIndex = 0; arrayIndex <= num - 1; arrayIndex++)
             {
-                strArray2[arrayIndex] = unitData.UnitCommandLink[commandNo].LinkData[arrayIndex].ToString();
+                strArray2[arrayIndex] = commandLink.LinkData[arrayIndex].ToString();
                 result += "," + strArray2[arrayIndex];
             }
             // 返り値を返す

@@ -38,14 +38,14 @@ namespace CmdEditProgram
             {
                 if (num2 % 2 == 0)
                 {
-                    if (int.TryParse(writeArray[num2], out arrayA[count]))
+                    if (!int.TryParse(writeArray[num2], out arrayA[count]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
                 }
                 else
                 {
-                    if (int.TryParse(writeArray[num2], out arrayS[count]))
+                    if (!int.TryParse(writeArray[num2], out arrayS[count]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
@@ -53,14 +53,6 @@ namespace CmdEditProgram
                 count += 1;
             }
 
-            // ステータス更新
-            for (int num1 = 0; num1 <= count - 1; num1++)
-            {
-                if (arrayA[num1] > 0)
-                {
-                    unitData.UnitCommandLink[(arrayA[num1] - 1) * 2].StartupStatus = arrayS[num1];
-                }
-            }
             return ErrorCode.NORMAL;
         }
 
@@ -74,12 +66,12 @@ namespace CmdEditProgram
             for (int num1 = 0; num1 <= num - 1; num1++)
             {
                 array[num1] = Convert.ToInt32(strArray2[num1]);
-                if (unitData.UnitCommandLink.Count() <= num1)
+                if (array[num1] < 1 || unitData.UnitCommandLink.Count() <= (array[num1] - 1) * 2)
                 {
                     return ErrorCodeExtension.ErrorCommand(ErrorCode.PARAMETER_ERROR);
                 }
                 string str;
-                str = unitData.UnitCommandLink[num1].StartupStatus.ToString();
+                str = unitData.UnitCommandLink[(array[num1] - 1) * 2].StartupStatus.ToString();
                 result = result + "," + array[num1].ToString() + "," + str;
             }
             // 返り値を返す

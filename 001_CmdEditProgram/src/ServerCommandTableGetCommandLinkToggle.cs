@@ -60,7 +60,7 @@ namespace CmdEditProgram
             for (int num1 = 0; num1 <= num - 1; num1++)
             {
                 array[num1] = Convert.ToInt32(strArray2[num1]);
-                str = unitData.UnitCommandLink[num1].Toggle.ToString();
+                str = unitData.UnitCommandLink[(array[num1] - 1) * 2].Toggle.ToString();
                 result = result + "," + array[num1].ToString() + "," + str;
             }
             // 返り値を返す

@@ -79,7 +79,7 @@ namespace CmdEditProgram
 
 
                 // 各値を文字列に変換
-                string command = String.Join("", cccData.Command.Select(s => Convert.ToInt32(s.Value.ToString(),16)));
+                string command = String.Join("", cccData.Command.Take(cccData.CommandSize.Value).Select(s => s.Value.ToString("X2")));
                 receiveCommand += "," + command;
                 string timeOut = cccData.Timeout.Value.ToString();
                 string retry = cccData.Retry.Value.ToString();
@@ -93,14 +93,11 @@ namespace CmdEditProgram
                 receiveCommand += "," + displayFlag.ToString();
                 if (displayFlag == 0)
                 {
-                    if (cccData.ReceiveCommand.Select(s => { return receiveCommand += "," + s.Value.ToString(); }).Count() <= 0)
-                    {
-                        receiveCommand += ",";
-                    }
+                    receiveCommand += string.Concat(cccData.ReceiveCommand.Select((s, n) => s.Value == 0 ? "" : "," + (n + 1).ToString()));
                 }
                 else
                 {
-                    cccData.Delimiter.TrySetValue(Convert.ToInt32(receiveSeparateStrings[11]));
+                    receiveCommand += "," + cccData.Delimiter.Value.ToString("X2");
                 }
             }
             else if (unitData.UnitExternalCommand[commandIndex].PortMode == PortMode.Tally)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GeneralPurpose;
 using System.Windows.Forms;
 
@@ -90,8 +91,8 @@ namespace CmdEditProgram
 
             string local_Judge = unitData.UnitReplyCommand[replyCmd].Judge.ToString();
             string local_CommandSize = unitData.UnitReplyCommand[replyCmd].CommandSize.ToString();
-            string local_Command = unitData.UnitReplyCommand[replyCmd].Command.ToString();
-            string local_MaskData = unitData.UnitReplyCommand[replyCmd].MaskData.ToString();
+            string local_Command = string.Concat(unitData.UnitReplyCommand[replyCmd].Command.Take(unitData.UnitReplyCommand[replyCmd].CommandSize.Value).Select(s => s.Value.ToString("X2")));
+            string local_MaskData = string.Concat(unitData.UnitReplyCommand[replyCmd].MaskData.Take(unitData.UnitReplyCommand[replyCmd].CommandSize.Value).Select(s => s.Value.ToString("X2")));
             string local_Memo = unitData.UnitReplyCommand[replyCmd].Memo.ToString();
 
             message += "," + local_Judge + "," + local_CommandSize + "," + local_Command + "," + local_MaskData + "," + local_Memo;

@@ -36,6 +36,10 @@ namespace CmdEditProgram
             string[] sendCmdLine = new string[128];
             int parameterNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
 
+            if(parameterNum == 0)
+            {
+                return ErrorCode.NORMAL;
+            }
             if(parameterNum != 1)
             {
                 return ErrorCode.PARAMETER_ERROR;
@@ -63,7 +67,7 @@ namespace CmdEditProgram
         {
             string productName = unitData.UnitProduct.ProductName;
 
-            return "@GIV" + "," + productName;
+            return "@GIV" + "," + productName + "," + unitData.UnitProduct.ProductVersion;
         }
     }
 }

@@ -53,7 +53,7 @@ namespace CmdEditProgram
             }
 
             var commandLink = unitData.UnitCommandLink[caseIndex];
-            var struCount = commandLink.LinkData.Count;
+            var struCount = num2 - 1;
             var struData = new int[struCount];
 
             for (int arrayIndex = 0; arrayIndex <= struCount - 1; arrayIndex++)

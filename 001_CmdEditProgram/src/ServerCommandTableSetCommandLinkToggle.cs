@@ -29,7 +29,7 @@ namespace CmdEditProgram
             // パラメータ解析
             string[] receiveSeparateStrings = new string[128];
             int num2 = StringFormat.mGetParamString(message, ref receiveSeparateStrings);
-            for (int num1 = 0; num1 <= num2 - 1 - 1; num1++)
+            for (int num1 = 0; num1 <= num2 / 2 - 1; num1++)
             {
                 if (unitData.UnitCommandLink.Count() <= num1 * 2)
                 {
@@ -37,7 +37,7 @@ namespace CmdEditProgram
                 }
                 var iTargIneNo = unitData.UnitCommandLink[num1 * 2];
 
-                if (!int.TryParse(receiveSeparateStrings[num1 + 1], out int toggle))
+                if (!int.TryParse(receiveSeparateStrings[num1 * 2 + 1], out int toggle))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }

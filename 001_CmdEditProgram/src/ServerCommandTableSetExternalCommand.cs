@@ -79,7 +79,7 @@ namespace CmdEditProgram
             if (unitData.UnitExternalCommand[numberOfExternalCommand - 1].PortMode == PortMode.Normal)
             {
                 string Memo = "";
-                for (int num1 = 0; num1 < strArray[3].Length - 1; num1++)
+                for (int num1 = 0; num1 < strArray[3].Length; num1++)
                 {
                     if (strArray[3].Substring(num1) != "")
                     {
@@ -175,12 +175,12 @@ namespace CmdEditProgram
                     }
                     for (int num1 = 0; num1 <= num4 - 1; num1++)
                     {
-                        unitData.UnitExternalCommand[numberOfExternalCommand - 1].ControlCommunicationCommand.ReceiveCommand[num1].TrySetValue(arr[num1]);
+                        unitData.UnitExternalCommand[numberOfExternalCommand - 1].ControlCommunicationCommand.ReceiveCommand[arr[num1] - 1].TrySetValue(1);
                     }
                 }
                 else
                 {
-                    unitData.UnitExternalCommand[numberOfExternalCommand - 1].ControlCommunicationCommand.Delimiter.TrySetValue(Convert.ToInt32(strArray[11]));
+                    unitData.UnitExternalCommand[numberOfExternalCommand - 1].ControlCommunicationCommand.Delimiter.TrySetValue(Convert.ToInt32(strArray[11], 16));
                 }
             }
             else if (unitData.UnitExternalCommand[numberOfExternalCommand - 1].PortMode == PortMode.Tally)

@@ -34,7 +34,7 @@ namespace CmdEditProgram
             string[] sendCmdLine = new string[128];
             StringFormat.mGetParamString(message, ref sendCmdLine, true);
 
-            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortLAN;
+            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
 
             int portNo;
             if (int.TryParse(sendCmdLine[0], out portNo) == false)

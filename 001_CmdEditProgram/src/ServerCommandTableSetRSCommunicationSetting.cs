@@ -34,9 +34,9 @@ namespace CmdEditProgram
             string[] sendCmdLine = new string[128];
             int paramNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
 
-            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortLAN;
+            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
 
-            if (paramNum != numPort)
+            if (paramNum != 2)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
