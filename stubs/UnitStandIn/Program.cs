@@ -15,7 +15,7 @@ using System.Threading;
 
 namespace CmdEditProgram.Stubs
 {
-    internal static class Program
+    public static class Program
     {
         private static int Main(string[] args)
         {

@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using GeneralPurpose;
+using CmdEditProgram.GeneralPurposeClass;
 
 namespace CmdEditProgram.Stubs
 {
@@ -58,8 +58,8 @@ namespace CmdEditProgram.Stubs
                 {
                     ServerSideCommandInfo info = this.product.UnitEmulateTable.Values.FirstOrDefault(i => i != null && i.CompareCommandFormat == token);
                     string reply = info != null ? this.Emulate(info, line) : this.AnswerStored(token, line);
-                    if (reply != null && token.StartsWith("@S") && !reply.StartsWith("@ERR"))
-                        this.settings[SettingKey(token, line)] = line;
+                    if (reply != null && (token.StartsWith("@S") || token == "@DEC") && !reply.StartsWith("@ERR"))
+                        this.Remember(token, line);
                     return reply ?? ErrorCode.UNDEFINED_COMMAND.ErrorCommand();
                 }
                 catch (Exception)
@@ -75,13 +75,19 @@ namespace CmdEditProgram.Stubs
             return code != ErrorCode.NORMAL ? code.ErrorCommand() : info.ToReceiveCommandFromMenuData(line, this.data);
         }
 
-        /// <summary>A setting replaces the one before it with the same command and first parameter.</summary>
-        private static string SettingKey(string token, string line)
+        /// <summary>A setting replaces the one before it with the same command and number; @DEC drops the preset or reply command.</summary>
+        private void Remember(string token, string line)
         {
             string[] fields = line.Split(',');
-            bool numbered = token == "@SEC" || token == "@SRC" || token == "@SCC" || token == "@SLF" || token == "@SLG"
-                || token == "@SCT" || token == "@SCF" || token == "@DEC" || token == "@SDG";
-            return numbered && fields.Length > 1 ? token + "," + fields[1] + (token == "@SDG" && fields.Length > 3 ? "," + fields[2] + "," + fields[3] : "") : token;
+            if (token == "@DEC")
+            {
+                int number = int.Parse(fields[1]);
+                this.settings.Remove(number > 100 ? "@SRC," + (number - 100) : "@SEC," + number);
+                return;
+            }
+            bool numbered = token == "@SEC" || token == "@SRC" || token == "@SCC" || token == "@SLF" || token == "@SLG" || token == "@SCT" || token == "@SCF";
+            string key = token == "@SDG" && fields.Length > 3 ? string.Join(",", fields.Take(4)) : numbered ? token + "," + fields[1] : token;
+            this.settings[key] = line;
         }
 
         /// <summary>The commands the emulation table lacks; null for an unknown one.</summary>
@@ -99,7 +105,7 @@ namespace CmdEditProgram.Stubs
                 case "@SBS": return this.SetOptionAddress(a => a.SubnetMask, p, line);
                 case "@SBG": return this.SetOptionAddress(a => a.GatewayAddress, p, line);
                 case "@GLG":
-                    return ServerCommandTableCollection.TableGetLANFunction2.GetReceiveCommandFromUnitData(line, this.data);
+                    return new ServerCommandTableGetLANFunction2().GetReceiveCommandFromUnitData(line, this.data);
                 case "@SLG":
                     {
                         LANOperation lan = this.data.UnitLANOperation[int.Parse(p[0]) - 1];

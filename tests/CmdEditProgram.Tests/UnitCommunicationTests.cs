@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using CmdEditProgram.Properties;
+using CmdEditProgram.Stubs;
+using Xunit;
+
+namespace CmdEditProgram.Tests
+{
+    /// <summary>Reads, writes, backs up and restores a unit (the stand-in, on a free loopback port) over LAN,
+    /// through the classes MainBRIVIRIOCmdEdit joins for those jobs.</summary>
+    public sealed class UnitCommunicationTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "unitcomm-" + Guid.NewGuid().ToString("N"));
+        private readonly TcpListener listener = FreeUnitPort();
+        private readonly ApplicationConfiguration config = new ApplicationConfiguration { ConnectFlag = ConnectionType.LAN, IPAddress = new[] { 127, 0, 0, 1 } };
+        private readonly List<string> boxes = new List<string>();
+
+        public UnitCommunicationTests()
+        {
+            Directory.CreateDirectory(dir);
+            new Thread(() => Program.ServeLan(listener, new Unit("MSD-5404", Port(listener)))) { IsBackground = true }.Start();
+            config.PortNumber = Port(listener);
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+            Directory.Delete(dir, true);
+        }
+
+        private static int Port(TcpListener l) => ((IPEndPoint)l.LocalEndpoint).Port;
+
+        /// <summary>A unit's LAN functions take the ports 23, 80, 1100 and 5000 to 6999: a free one of the last.</summary>
+        private static TcpListener FreeUnitPort()
+        {
+            var random = new Random();
+            while (true)
+            {
+                var l = new TcpListener(IPAddress.Loopback, random.Next(5000, 7000));
+                try { l.Start(); return l; }
+                catch (SocketException) { }
+            }
+        }
+
+        /// <summary>The client as MainBRIVIRIOCmdEdit builds it from the connection settings.</summary>
+        private CommandClient Client() => new CommandClient(config.RSSetting, config.LANSetting) { ConnectionType = config.ConnectFlag };
+
+        /// <summary>Runs a job, answering its message boxes with OK and noting each one's caption.</summary>
+        private void Job(Action job)
+        {
+            using (new Ui(form =>
+            {
+                if (!Ui.ClickButton(form, "OK")) return false;
+                boxes.Add(form.Text);
+                return true;
+            }))
+            {
+                job();
+            }
+        }
+
+        private UnitData Read()
+        {
+            var data = new UnitData(new Product_MSD_702());
+            Job(() => new CommandClientBRIVIRIOCmdEdit(Client(), config, (c, s, i) => { }).DataRead(data));
+            return data;
+        }
+
+        private static string[] Shown(UnitData data) => new[]
+        {
+            data.UnitProduct.ProductName,
+            data.UnitLANCommunication[0].IpAddress.ToString(),
+            data.UnitLANCommunication[0].GatewayAddress.ToString(),
+            data.UnitExternalCommand[2].Memo.Value,
+            data.UnitExternalCommand[2].Delay.Value.ToString(),
+            string.Concat(data.UnitExternalCommand[2].ControlCommunicationCommand.Command.Take(3).Select(c => c.Value.ToString("X2"))),
+            data.UnitReplyCommand[1].Memo.Value,
+            string.Join(",", data.UnitCommandLink[0].LinkData),
+            data.UnitCommandLink[0].Toggle.ToString(),
+            data.UnitLANOperation[1].Port.Value.ToString(),
+        };
+
+        /// <summary>Edits what Shown reports, on data of the unit's model whose LAN function 1 receives on the unit's port.</summary>
+        private UnitData Edited()
+        {
+            UnitData data = Read();
+            data.UnitLANCommunication[0].GatewayAddress.TrySetValue(new[] { 127, 0, 0, 254 });
+            ExternalCommand preset = data.UnitExternalCommand[2];
+            preset.Memo.TrySetValue("PLAY");
+            preset.Delay.TrySetValue(100);
+            preset.PortNumber = 4;
+            preset.ControlCommunicationCommand.CommandSize.TrySetValue(3);
+            new[] { 0x0D, 0x0A, 0x41 }.Select((b, i) => preset.ControlCommunicationCommand.Command[i].TrySetValue(b)).ToList();
+            ReplyCommand reply = data.UnitReplyCommand[1];
+            reply.Memo.TrySetValue("REPLY2");
+            reply.CommandSize.TrySetValue(2);
+            reply.Command[0].TrySetValue(0x41);
+            reply.Command[1].TrySetValue(0x42);
+            data.UnitCommandLink[0].LinkData = new List<int> { 3, 5 };
+            data.UnitCommandLink[0].Toggle = 1;
+            data.UnitLANOperation[1].Port.TrySetValue(5999);
+            boxes.Clear();
+            return data;
+        }
+
+        [Fact]
+        public void ReadIdentifiesTheModelAndTakesItsSettings()
+        {
+            UnitData data = Read();
+
+            Assert.Equal(new[] { Resources.STR_SYSTEM_NAME }, boxes);
+            Assert.Equal("MSD-5404", data.UnitProduct.ProductName);
+            Assert.Equal("127,0,0,1", data.UnitLANCommunication[0].IpAddress.ToString());
+            Assert.Equal(Port(listener), data.UnitLANOperation[0].Port.Value);
+        }
+
+        [Fact]
+        public void WrittenSettingsReadBackUnchanged()
+        {
+            UnitData edited = Edited();
+
+            Job(() => new DeviceUpdater(Client(), config, (c, s, i) => { }).DataWrite(edited));
+            UnitData read = Read();
+
+            Assert.Equal(Shown(edited), Shown(read));
+        }
+
+        [Fact]
+        public void BackupThenRestoreBringsTheSettingsBack()
+        {
+            UnitData edited = Edited();
+            Job(() => new DeviceUpdater(Client(), config, (c, s, i) => { }).DataWrite(edited));
+            string file = Path.Combine(dir, "unit.bkp");
+            Product product = new Product_MSD_5404();
+            BackupInfo info = product.GetBackupInfo();
+            foreach (BackupDataType type in Enum.GetValues(typeof(BackupDataType))) info.SetUsed(type, true);
+
+            Assert.True(new BackupController(Client(), product).Backup(info, file));
+            CommandClient client = Client();
+            client.Open();
+            client.SendCommand("@SRC,2,0,1,58,FF,OTHER");
+            client.SendCommand("@SCC,1,7");
+            client.Close();
+            Assert.Equal("OTHER", Read().UnitReplyCommand[1].Memo.Value);
+            Assert.True(new RestoreController(Client(), new BackupFileReader(new FileReader())).Restore(file, true));
+
+            Assert.Equal(Shown(edited), Shown(Read()));
+        }
+
+        [Fact]
+        public void AUnitThatDoesNotAnswerEndsTheReadWithTheCommunicationErrorAndKeepsTheData()
+        {
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            var held = new List<TcpClient>();
+            new Thread(() => { try { while (true) held.Add(silent.AcceptTcpClient()); } catch (SocketException) { } }) { IsBackground = true }.Start();
+            config.PortNumber = Port(silent);
+            try
+            {
+                UnitData data = Read();
+
+                Assert.Equal(new[] { Resources.STR_SYSTEM_NAME }, boxes);
+                Assert.Equal("MSD-702", data.UnitProduct.ProductName);
+            }
+            finally
+            {
+                silent.Stop();
+                held.ForEach(c => c.Close());
+            }
+        }
+    }
+}
