@@ -138,15 +138,24 @@ namespace CmdEditProgram.Tests
         }
 
         [Fact]
-        public void RestoreDialogOffersTheIPAddressChoiceForAFileThatIsNoFullBackup()
+        public void RestoreDialogShowsTheFullRestoreNoteInsteadOfTheIPAddressChoiceForAFullBackup()
         {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "backup.txt");
+            File.WriteAllText(path, "BACKUP,MSD-V41U\r\n");
             bool[] shown = null;
+            try
+            {
+                Run<frmDataRestoreBRIVIRIOCmdEdit>(() => { using (var f = new frmDataRestoreBRIVIRIOCmdEdit(LoopbackClient(), path)) f.ShowDialog(); },
+                    f => shown = new[] { f.txFileName.Text == path, f.chkIP.Visible, f.lblAllRestoreOnly.Visible }, "Cancel");
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
 
-            Run<frmDataRestoreBRIVIRIOCmdEdit>(() => { using (var f = new frmDataRestoreBRIVIRIOCmdEdit(LoopbackClient(), path)) f.ShowDialog(); },
-                f => shown = new[] { f.txFileName.Text == path, f.chkIP.Visible, f.lblAllRestoreOnly.Visible }, "Cancel");
-
-            Assert.Equal(new[] { true, true, false }, shown);
+            Assert.Equal(new[] { true, false, true }, shown);
         }
 
         [Fact]
