@@ -7,11 +7,16 @@ using Xunit;
 
 namespace CmdEditProgram.Tests
 {
+    /// <summary>Windows and their modal dialogs run alone, not beside the forms of other test classes.</summary>
+    [CollectionDefinition(nameof(MainWindowTests), DisableParallelization = true)]
+    public sealed class MainWindowTestsCollection { }
+
     /// <summary>
     /// The main window, created through its own constructor and driven through its menu, combo and tree.
     /// Each test points the user settings at a settings file in its own temp folder and puts the user
     /// settings back when it ends, so Main.Save() touches neither the real settings file nor other tests.
     /// </summary>
+    [Collection(nameof(MainWindowTests))]
     public sealed class MainWindowTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
