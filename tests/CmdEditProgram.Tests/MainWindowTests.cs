@@ -1,8 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using CmdEditProgram.Properties;
+using CmdEditProgram.Stubs;
 using Xunit;
 
 namespace CmdEditProgram.Tests
@@ -22,9 +26,14 @@ namespace CmdEditProgram.Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly string savedProductType = Settings.Default.ProductType;
         private readonly string savedConfigurationFileName = Settings.Default.ConfigurationFileName;
+        private readonly TcpListener listener = FreeUnitPort();
+        private readonly Unit unit;
 
         public MainWindowTests()
         {
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            unit = new Unit("MSD-702", port);
+            new Thread(() => Program.ServeLan(listener, unit)) { IsBackground = true }.Start();
             Directory.CreateDirectory(dir);
             string configFileName = Path.Combine(dir, "CmdEditConfig.txt");
             new ConfigFile(new FileWriter(), new FileReader()).Write(new ApplicationConfiguration
@@ -36,7 +45,7 @@ namespace CmdEditProgram.Tests
                 ParityCheck = ParityCheck.None,
                 StopBit = StopBit.Bit_1,
                 IPAddress = new[] { 127, 0, 0, 1 },
-                PortNumber = 1,
+                PortNumber = port,
                 SettingFileName = configFileName,
                 CommandFileName = "",
                 ListFileName = "",
@@ -48,10 +57,23 @@ namespace CmdEditProgram.Tests
 
         public void Dispose()
         {
+            listener.Stop();
             Settings.Default.ProductType = savedProductType;
             Settings.Default.ConfigurationFileName = savedConfigurationFileName;
             Settings.Default.Save();
             Directory.Delete(dir, true);
+        }
+
+        /// <summary>A unit's LAN functions take the ports 23, 80, 1100 and 5000 to 6999: a free one of the last.</summary>
+        private static TcpListener FreeUnitPort()
+        {
+            var random = new Random();
+            while (true)
+            {
+                var l = new TcpListener(IPAddress.Loopback, random.Next(5000, 7000));
+                try { l.Start(); return l; }
+                catch (SocketException) { }
+            }
         }
 
         private static T Find<T>(Form window, string name) where T : Control
@@ -98,6 +120,34 @@ namespace CmdEditProgram.Tests
                 Assert.Equal("PWR ON", window.Main.UnitData.UnitExternalCommand[0].Memo.Value);
                 Assert.Equal("CMD1 PWR ON", Rows(window, ProductMenu.EXTERNAL_COMMAND)[0]);
                 Assert.Equal(window.Main.UnitData.UnitExternalCommand.Length, Rows(window, ProductMenu.EXTERNAL_COMMAND).Length);
+                Assert.Equal(window.Main.GetNumberOfCommandLinkNode(), Rows(window, ProductMenu.COMMAND_LINK).Length);
+            }
+        }
+
+        [Fact]
+        public void ReadFromTheUnitShowsItsModelAndDataWithProgressOnTheStatusLine()
+        {
+            unit.Answer("@SEC,3,100,4,PLAY,3,0D0A41,1000,2,100,0,0,1,4");
+            using (var window = new frmMainPanelBRIVIRIOCmdEdit())
+            {
+                window.Show();
+                var status = (StatusStrip)Find<Control>(window, "statusStrip");
+                string statusAtTheEnd = null;
+
+                using (new Ui(form =>
+                {
+                    statusAtTheEnd = status.Items["lblStatus"].Text;
+                    return Ui.ClickButton(form, "OK");
+                }))
+                {
+                    Click(window, "mnuRead");
+                }
+
+                Assert.Contains(Resources.STR_READING, statusAtTheEnd);
+                Assert.Equal("", status.Items["lblStatus"].Text);
+                Assert.Equal("MSD-702", window.Main.UnitData.UnitProduct.ProductName);
+                Assert.Equal("MSD-702", Find<ComboBox>(window, "cmbProduct").Text);
+                Assert.Equal("CMD3 PLAY", Rows(window, ProductMenu.EXTERNAL_COMMAND)[2]);
                 Assert.Equal(window.Main.GetNumberOfCommandLinkNode(), Rows(window, ProductMenu.COMMAND_LINK).Length);
             }
         }
