@@ -152,6 +152,41 @@ namespace CmdEditProgram.Tests
             }
         }
 
+        /// <summary>Double-clicks a row of the tree, as a user does.</summary>
+        private static void DoubleClick(Form window, ProductMenu section, int row)
+        {
+            var tree = Find<TreeView>(window, "treeCommand");
+            TreeNode node = tree.Nodes.Cast<TreeNode>().Single(x => (ProductMenu)x.Tag == section).Nodes[row];
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+        }
+
+        [Fact]
+        public void ReplyCommandEditedFromItsRowShowsTheNewMemoThere()
+        {
+            using (var window = new frmMainPanelBRIVIRIOCmdEdit())
+            {
+                window.Show();
+                int tries = 0;
+                // The dialog's OK opens message boxes from inside the click, so a second answerer takes those.
+                using (new Ui(form =>
+                {
+                    var memo = Ui.Find<TextBox>(form).FirstOrDefault(x => x.Name == "txMemo");
+                    if (memo == null) return false;
+                    memo.Text = "ACK";
+                    Ui.Find<Control>(form).Single(x => x.Name == "cmbSize").Text = "1";
+                    return Ui.ClickButton(form, ++tries > 3 ? "Cancel" : "OK");
+                }))
+                using (new Ui(form => !Ui.Find<TextBox>(form).Any(x => x.Name == "txMemo") && Ui.ClickButton(form, "OK")))
+                {
+                    DoubleClick(window, ProductMenu.REPLY_COMMAND, 1);
+                }
+
+                Assert.Equal("ACK", window.Main.UnitData.UnitReplyCommand[1].Memo.Value);
+                Assert.Equal("CMD2 ACK", Rows(window, ProductMenu.REPLY_COMMAND)[1]);
+            }
+        }
+
         [Fact]
         public void SavedCommandFileOpensAgainWithItsModelAndData()
         {
