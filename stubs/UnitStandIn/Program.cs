@@ -35,7 +35,9 @@ namespace CmdEditProgram.Stubs
             }
             else
             {
-                ServeCom(number, new Unit(args[0], 0));
+                Process socat = StartCom(".", number, new Unit(args[0], 0));
+                Console.WriteLine("unit " + args[0] + " on " + Path.GetFullPath("COM" + number));
+                socat.WaitForExit();
             }
             return 0;
         }
@@ -49,35 +51,35 @@ namespace CmdEditProgram.Stubs
                 try { client = listener.AcceptTcpClient(); }
                 catch (SocketException) { return; }
                 catch (ObjectDisposedException) { return; }
-                new Thread(() => { using (client) Serve(client.GetStream(), unit); }) { IsBackground = true }.Start();
+                new Thread(() => { using (client) Serve(client.GetStream(), client.GetStream(), unit); }) { IsBackground = true }.Start();
             }
         }
 
-        /// <summary>Links a pseudo-terminal pair with socat: ./COM&lt;n&gt; for the program, ./COM&lt;n&gt;.unit for this unit.</summary>
-        private static void ServeCom(int number, Unit unit)
+        /// <summary>Links a pseudo-terminal as COM&lt;n&gt; in <paramref name="folder"/> with socat, which hands on what comes and
+        /// goes through its standard input and output (and ends when this unit does, or when it is killed).</summary>
+        public static Process StartCom(string folder, int number, Unit unit)
         {
-            string link = Path.GetFullPath("COM" + number);
-            var socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,link=" + link + ",raw,echo=0 pty,link=" + link + ".unit,raw,echo=0") { UseShellExecute = false });
-            Console.CancelKeyPress += (s, e) => socat.Kill();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!socat.HasExited) socat.Kill(); };
-            while (!File.Exists(link + ".unit") && !socat.HasExited) Thread.Sleep(50);
-            Console.WriteLine("unit " + unit.ProductName + " on " + link);
-            using (var stream = new FileStream(link + ".unit", FileMode.Open, FileAccess.ReadWrite))
+            string link = Path.Combine(Path.GetFullPath(folder), "COM" + number);
+            var socat = Process.Start(new ProcessStartInfo("socat", "pty,link=" + link + ",raw,echo=0 STDIO")
             {
-                Serve(stream, unit);
-            }
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+            });
+            while (!File.Exists(link) && !socat.HasExited) Thread.Sleep(50);
+            new Thread(() => Serve(socat.StandardOutput.BaseStream, socat.StandardInput.BaseStream, unit)) { IsBackground = true }.Start();
+            return socat;
         }
 
         /// <summary>Splits what comes in on CR and LF and answers each non-empty line with one line.</summary>
-        public static void Serve(Stream stream, Unit unit)
+        public static void Serve(Stream input, Stream output, Unit unit)
         {
             var buffer = new byte[4096];
             var line = new StringBuilder();
             try
             {
                 int size;
-                while ((size = stream.Read(buffer, 0, buffer.Length)) > 0)
+                while ((size = input.Read(buffer, 0, buffer.Length)) > 0)
                 {
                     foreach (char c in Encoding.ASCII.GetString(buffer, 0, size))
                     {
@@ -85,8 +87,8 @@ namespace CmdEditProgram.Stubs
                         if (line.Length == 0) continue;
                         byte[] reply = Encoding.ASCII.GetBytes(unit.Answer(line.ToString()) + "\r\n");
                         line.Clear();
-                        stream.Write(reply, 0, reply.Length);
-                        stream.Flush();
+                        output.Write(reply, 0, reply.Length);
+                        output.Flush();
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -24,7 +25,8 @@ namespace CmdEditProgram.Tests
         public UnitCommunicationTests()
         {
             Directory.CreateDirectory(dir);
-            new Thread(() => Program.ServeLan(listener, new Unit("MSD-5404", Port(listener)))) { IsBackground = true }.Start();
+            var unit = new Unit("MSD-5404", Port(listener));
+            new Thread(() => Program.ServeLan(listener, unit)) { IsBackground = true }.Start();
             config.PortNumber = Port(listener);
         }
 
@@ -151,6 +153,33 @@ namespace CmdEditProgram.Tests
             Assert.True(new RestoreController(Client(), new BackupFileReader(new FileReader())).Restore(file, true));
 
             Assert.Equal(Shown(edited), Shown(Read()));
+        }
+
+        /// <summary>RSConnection opens "COM" + n in the working folder: socat links a pseudo-terminal there, and the
+        /// test host runs with stubs/ptyioctl preloaded (the run settings the test project writes) so that Mono's SerialPort can open it.</summary>
+        [Fact]
+        public void ReadOverRS232CIdentifiesTheModelAndTakesItsSettings()
+        {
+            int number = Enumerable.Range(100, 900).First(n => !File.Exists("COM" + n));
+            Process socat = Program.StartCom(Environment.CurrentDirectory, number, new Unit("MSD-5404", 0));
+            config.ConnectFlag = ConnectionType.RS232C;
+            config.ComPort = number;
+            config.BaudRate = BaudRate.Bps_9600;
+            config.DataBit = DataBit.Bit_8;
+            config.ParityCheck = ParityCheck.None;
+            config.StopBit = StopBit.Bit_1;
+            try
+            {
+                UnitData data = Read();
+
+                Assert.Equal("MSD-5404", data.UnitProduct.ProductName);
+                Assert.Equal("127,0,0,1", data.UnitLANCommunication[0].IpAddress.ToString());
+            }
+            finally
+            {
+                socat.Kill();
+                socat.WaitForExit();
+            }
         }
 
         [Fact]
