@@ -13,8 +13,14 @@ using Xunit;
 
 namespace CmdEditProgram.Tests
 {
+    /// <summary>The program builds its products (over shared static command tables) on one thread: these tests, which
+    /// build them on the test thread while a job runs, run apart from the others.</summary>
+    [CollectionDefinition(nameof(UnitCommunicationTests), DisableParallelization = true)]
+    public sealed class UnitCommunicationCollection { }
+
     /// <summary>Reads, writes, backs up and restores a unit (the stand-in, on a free loopback port) over LAN,
     /// through the classes MainBRIVIRIOCmdEdit joins for those jobs.</summary>
+    [Collection(nameof(UnitCommunicationTests))]
     public sealed class UnitCommunicationTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "unitcomm-" + Guid.NewGuid().ToString("N"));
