@@ -49,8 +49,7 @@ namespace CmdEditProgram.Stubs
             {
                 TcpClient client;
                 try { client = listener.AcceptTcpClient(); }
-                catch (SocketException) { return; }
-                catch (ObjectDisposedException) { return; }
+                catch (Exception) { return; }   // stopped
                 new Thread(() => { using (client) Serve(client.GetStream(), client.GetStream(), unit); }) { IsBackground = true }.Start();
             }
         }

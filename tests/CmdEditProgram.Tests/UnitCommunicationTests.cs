@@ -193,8 +193,8 @@ namespace CmdEditProgram.Tests
         {
             var silent = new TcpListener(IPAddress.Loopback, 0);
             silent.Start();
-            var held = new List<TcpClient>();
-            new Thread(() => { try { while (true) held.Add(silent.AcceptTcpClient()); } catch (SocketException) { } }) { IsBackground = true }.Start();
+            var held = new System.Collections.Concurrent.ConcurrentBag<TcpClient>();
+            new Thread(() => { try { while (true) held.Add(silent.AcceptTcpClient()); } catch (Exception) { } }) { IsBackground = true }.Start();
             config.PortNumber = Port(silent);
             try
             {
@@ -206,7 +206,7 @@ namespace CmdEditProgram.Tests
             finally
             {
                 silent.Stop();
-                held.ForEach(c => c.Close());
+                foreach (TcpClient c in held) c.Close();
             }
         }
     }
