@@ -25,7 +25,9 @@ namespace CmdEditProgram.Tests
                     if (seen) return Ui.ClickButton(dialog, "Cancel");
                     seen = true;
                     onDialog(dialog);
-                    return Ui.ClickButton(dialog, button);
+                    // Clicked after this tick, so the timer is free to answer the message boxes the click opens.
+                    dialog.BeginInvoke((Action)(() => Ui.ClickButton(dialog, button)));
+                    return true;
                 }
                 return Ui.ClickButton(form, "OK");
             }))
