@@ -35,6 +35,8 @@ namespace CmdEditProgram
             // 
             this.cmbPort.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbPort.FormattingEnabled = true;
+            this.cmbPort.Items.AddRange(new object[] {
+            "Not connected"});
             this.cmbPort.Location = new System.Drawing.Point(12, 50);
             this.cmbPort.Name = "cmbPort";
             this.cmbPort.Size = new System.Drawing.Size(300, 21);

@@ -1,11 +1,11 @@
 /*
  * Asked while the settings are written to the unit over RS-232C: which of the unit's serial ports
  * the PC's cable is plugged into. ShowDialogResult returns the 1-based number of that port in
- * UnitData.UnitRSCommunication, or 0 when the PC is on none of them or the question is cancelled.
+ * UnitData.UnitRSCommunication, or 0 when the PC is on none of them (the designer's first item) or
+ * the question is cancelled.
  */
 using System;
 using System.Windows.Forms;
-using CmdEditProgram.Properties;
 
 namespace CmdEditProgram
 {
@@ -20,7 +20,6 @@ namespace CmdEditProgram
 
         public SelectConnectingSerialConnecterForm(UnitData unitData) : this()
         {
-            this.cmbPort.Items.Add(Resources.STR_NotConnected);
             foreach (RSCommunication rsCommunication in unitData.UnitRSCommunication)
             {
                 this.cmbPort.Items.Add(Enum.GetName(typeof(PortType), rsCommunication.PortType).Replace("_", " "));

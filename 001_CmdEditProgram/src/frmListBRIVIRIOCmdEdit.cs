@@ -2,7 +2,8 @@
  * The list-output dialog: the user ticks the sections to list (preset commands, reply commands,
  * command links, LAN/COM settings), picks the text file, and OK writes the list through
  * ListControler.Save. On success the file name is kept in ApplicationConfiguration.ListFileName
- * (saved with the settings) and STR002 is shown; on failure STR003, and the dialog stays open.
+ * (saved with the settings) and the dialog closes; a file that cannot be written shows STR004 and
+ * the dialog stays open.
  */
 using System;
 using System.Collections.Generic;
@@ -61,11 +62,10 @@ namespace CmdEditProgram
             string fileName = this.txFileName.Text;
             if (!new ListControler(this.UnitData, this.Info).Save(fileName, this.GetSelectedMenus()))
             {
-                MessageBox.Show(Resources.STR003, Resources.STR_SYSTEM_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Resources.STR004 + "(" + this.lblFileName.Text + ")", Resources.STR_SYSTEM_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             this.AppConfig.ListFileName = fileName;
-            MessageBox.Show(Resources.STR002, Resources.STR_SYSTEM_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
