@@ -567,7 +567,9 @@ namespace CmdEditProgram
 
             if (0 < RowNogrdLink)
             {
-                celldatagdrLink.Rows[RowNogrdLink - 1].Selected = true;
+                // Moving the current cell selects that row alone; setting Selected only added it to
+                // the row that slid up, and the next Delete took whichever came last.
+                celldatagdrLink.CurrentCell = celldatagdrLink.Rows[RowNogrdLink - 1].Cells[0];
             }
 
             RequestUpdateEvent();
