@@ -17,7 +17,7 @@ namespace CmdEditProgram
 
         private void InitializeComponent()
         {
-            this.pnlAscii = new System.Windows.Forms.FlowLayoutPanel();
+            this.pnlAscii = new System.Windows.Forms.Panel();
             this.pnlPJLink = new System.Windows.Forms.Panel();
             this.lstPJLink = new System.Windows.Forms.ListBox();
             this.btnInsertPJLink = new System.Windows.Forms.Button();
@@ -145,7 +145,7 @@ namespace CmdEditProgram
 
         #endregion
 
-        internal System.Windows.Forms.FlowLayoutPanel pnlAscii;
+        internal System.Windows.Forms.Panel pnlAscii;
         internal System.Windows.Forms.Panel pnlPJLink;
         internal System.Windows.Forms.ListBox lstPJLink;
         internal System.Windows.Forms.Button btnInsertPJLink;

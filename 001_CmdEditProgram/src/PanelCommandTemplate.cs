@@ -18,6 +18,11 @@ namespace CmdEditProgram
 {
     internal partial class PanelCommandTemplate : UserControl
     {
+        /// <summary>
+        /// Eleven keys of 36 pixels fit the template area of both dialogs (420 pixels and more).
+        /// </summary>
+        private const int KeysPerRow = 11;
+
         private CommandTemplateType displayTemplate = CommandTemplateType.Ascii;
 
         public EventHandler<KeyEventArgs> ReceiveKeyInputValue { get; set; }
@@ -100,7 +105,7 @@ namespace CmdEditProgram
                 key.UseMnemonic = false;
                 key.Tag = code;
                 key.Size = new Size(34, 22);
-                key.Margin = new Padding(1);
+                key.Location = new Point((code % KeysPerRow) * 36, (code / KeysPerRow) * 24);
                 key.Font = new Font(this.Font.FontFamily, 7.5f);
                 key.TabStop = false;
                 key.Click += this.KeyClick;

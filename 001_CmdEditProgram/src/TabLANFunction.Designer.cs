@@ -24,7 +24,6 @@ namespace CmdEditProgram
             // 
             this.TabLAN.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TabLAN.Location = new System.Drawing.Point(0, 0);
-            this.TabLAN.Multiline = true;
             this.TabLAN.Name = "TabLAN";
             this.TabLAN.SelectedIndex = 0;
             this.TabLAN.Size = new System.Drawing.Size(420, 200);
