@@ -185,6 +185,7 @@ namespace CmdEditProgram.Tests
             {
                 socat.Kill();
                 socat.WaitForExit();
+                File.Delete("COM" + number);
             }
         }
 
