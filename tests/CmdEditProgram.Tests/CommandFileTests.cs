@@ -10,20 +10,8 @@ using Xunit;
 namespace CmdEditProgram.Tests
 {
     /// <summary>Save and open of the command file (CommandFile.Write → xmlFileWriter, CommandFile.Read → xmlFileReader).</summary>
-    public class CommandFileTests : IDisposable
+    public class CommandFileTests : TempFolderTests
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "cmdfile-" + Path.GetRandomFileName());
-
-        public CommandFileTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         internal static CommandFile NewCommandFile()
         {
             return new CommandFile(new FileWriter(), new FileReader());

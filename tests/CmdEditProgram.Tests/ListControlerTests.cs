@@ -7,20 +7,8 @@ using Xunit;
 namespace CmdEditProgram.Tests
 {
     /// <summary>The settings list (ListControler.Save, the engine of the list-output dialog).</summary>
-    public class ListControlerTests : IDisposable
+    public class ListControlerTests : TempFolderTests
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "list-" + Path.GetRandomFileName());
-
-        public ListControlerTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         [Fact]
         public void ListFileHasTheProductAndTheChosenSections()
         {

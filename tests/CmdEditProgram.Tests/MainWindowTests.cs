@@ -26,7 +26,7 @@ namespace CmdEditProgram.Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly string savedProductType = Settings.Default.ProductType;
         private readonly string savedConfigurationFileName = Settings.Default.ConfigurationFileName;
-        private readonly TcpListener listener = FreeUnitPort();
+        private readonly TcpListener listener = UnitCommunicationTests.FreeUnitPort();
         private readonly Unit unit;
 
         public MainWindowTests()
@@ -65,17 +65,6 @@ namespace CmdEditProgram.Tests
         }
 
         /// <summary>A unit's LAN functions take the ports 23, 80, 1100 and 5000 to 6999: a free one of the last.</summary>
-        private static TcpListener FreeUnitPort()
-        {
-            var random = new Random();
-            while (true)
-            {
-                var l = new TcpListener(IPAddress.Loopback, random.Next(5000, 7000));
-                try { l.Start(); return l; }
-                catch (SocketException) { }
-            }
-        }
-
         private static T Find<T>(Form window, string name) where T : Control
         {
             return (T)window.Controls.Find(name, true).Single();

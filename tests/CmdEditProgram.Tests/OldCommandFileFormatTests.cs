@@ -7,20 +7,8 @@ using Xunit;
 namespace CmdEditProgram.Tests
 {
     /// <summary>Open of a command file of the old (line) format: CommandFile.Read falls back to OldCommandFileFormat when the file is not XML.</summary>
-    public class OldCommandFileFormatTests : IDisposable
+    public class OldCommandFileFormatTests : TempFolderTests
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "oldfile-" + Path.GetRandomFileName());
-
-        public OldCommandFileFormatTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         private string WriteLines(string[] lines)
         {
             string file = Path.Combine(folder, Path.GetRandomFileName() + ".txt");

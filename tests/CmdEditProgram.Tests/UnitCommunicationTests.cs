@@ -44,7 +44,8 @@ namespace CmdEditProgram.Tests
         private static int Port(TcpListener l) => ((IPEndPoint)l.LocalEndpoint).Port;
 
         /// <summary>A unit's LAN functions take the ports 23, 80, 1100 and 5000 to 6999: a free one of the last.</summary>
-        private static TcpListener FreeUnitPort()
+        /// <summary>A listener on a free port of this machine in the unit's own port range (5000-6999).</summary>
+        internal static TcpListener FreeUnitPort()
         {
             var random = new Random();
             while (true)
