@@ -229,20 +229,73 @@ namespace CmdEditProgram.Tests
             }
         }
 
-        [Fact]
-        public void ClosingRemembersTheModelForTheNextStart()
+        /// <summary>
+        /// Starts the program as its own process does: Program.Main in an AppDomain of its own, where the program is the
+        /// entry assembly, so that its own configuration and user settings are read and saved. Once the main window
+        /// shows, notes the model and connection it started with, sets the given ones and closes the window.
+        /// </summary>
+        public sealed class ProgramStart : MarshalByRefObject
         {
-            using (var window = new frmMainPanelBRIVIRIOCmdEdit())
+            public string Run(string model, int port, string settingFileName)
             {
-                window.Show();
-                Find<ComboBox>(window, "cmbProduct").SelectedItem = "MSD-702";
-                window.Close();
+                string started = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var window = Application.OpenForms.OfType<frmMainPanelBRIVIRIOCmdEdit>().FirstOrDefault();
+                    if (window == null) return;
+                    timer.Stop();
+                    ApplicationConfiguration config = window.Main.AppConfig;
+                    started = window.Main.UnitData.UnitProduct.ProductName + " " + config.ConnectFlag + " " + config.PortNumber;
+                    config.ConnectFlag = ConnectionType.LAN;
+                    config.PortNumber = port;
+                    config.SettingFileName = settingFileName;
+                    Find<ComboBox>(window, "cmbProduct").SelectedItem = model;
+                    window.Close();
+                };
+                timer.Start();
+                AppDomain.CurrentDomain.ExecuteAssemblyByName(typeof(frmMainPanelBRIVIRIOCmdEdit).Assembly.FullName);
+                return started;
             }
+        }
 
-            using (var window = new frmMainPanelBRIVIRIOCmdEdit())
+        private static string StartProgram(string name, string model, int port, string settingFileName)
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            AppDomain process = AppDomain.CreateDomain(name, null, new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "CmdEditProgram.exe.config") });
+            try
             {
-                Assert.Equal("MSD-702", window.Main.UnitData.UnitProduct.ProductName);
-                Assert.Equal("MSD-702", Find<ComboBox>(window, "cmbProduct").Text);
+                var start = (ProgramStart)process.CreateInstanceAndUnwrap(typeof(ProgramStart).Assembly.FullName, typeof(ProgramStart).FullName);
+                return start.Run(model, port, settingFileName);
+            }
+            finally
+            {
+                AppDomain.Unload(process);
+            }
+        }
+
+        /// <summary>
+        /// Two starts of the program under one name share its user settings. (A first start writes its default settings
+        /// file in the temp folder, so the one a user has there is put back.)
+        /// </summary>
+        [Fact]
+        public void ClosingRemembersTheModelAndTheConnectionForTheNextStart()
+        {
+            string name = "CmdEditProgram-" + Path.GetFileName(dir);
+            string defaultFile = Path.Combine(Path.GetTempPath(), "CmdEditConfig.txt");
+            byte[] usersDefaultFile = File.Exists(defaultFile) ? File.ReadAllBytes(defaultFile) : null;
+            string settingFileName = Path.Combine(dir, "remembered.txt");
+            try
+            {
+                Assert.Equal("MSD-5404 RS232C 1100", StartProgram(name, "MSD-702", 5999, settingFileName));
+
+                Assert.Equal("MSD-702 LAN 5999", StartProgram(name, "MSD-702", 5999, settingFileName));
+            }
+            finally
+            {
+                if (usersDefaultFile != null) File.WriteAllBytes(defaultFile, usersDefaultFile);
+                string userSettings = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CmdEditProgram");
+                foreach (string folder in Directory.GetDirectories(userSettings, name + "_*")) Directory.Delete(folder, true);
             }
         }
     }
