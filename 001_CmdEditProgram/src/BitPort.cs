@@ -176,7 +176,7 @@ namespace CmdEditProgram
             {
                 // PortTypeが列挙に含まれていない（global）で使う予定
                 // BitPortを使いまわしていて、このメソッドを逆に使用していない限り大丈夫…
-                if (this.PortTable.ContainsKey(type)
+                if (this.Contains(type)
                     && source.GetUsed(type))
                 {
                     this.SetUsed(type, source.GetUsed(type));

@@ -266,8 +266,8 @@ namespace CmdEditProgram
             chkToggle.CheckedChanged += chkToggle_CheckedChanged;
 
             cmbStatus.SelectedIndexChanged += UpDateRequest;
-            // Each Up and Down button gets the move handler and also UpDateRequest, so any click
-            // enables Apply.
+            // Each Up and Down button gets the move handler, which marks a pending edit after a
+            // swap, and also UpDateRequest, so any click enables Apply.
             btnUp.Click += UpLinkedDataColumn;
             btnUpA.Click += UpLinkedDataColumn;
             btnUpB.Click += UpLinkedDataColumn;
@@ -285,7 +285,8 @@ namespace CmdEditProgram
         }
 
         /// <summary>
-        /// Only enables Apply; it does not set UpDateRequestFlag.
+        /// Only enables Apply; the handlers that change the grids set UpDateRequestFlag through
+        /// RequestUpdateEvent.
         /// </summary>
         private void UpDateRequest(object sender, EventArgs e)
         {
@@ -651,15 +652,17 @@ namespace CmdEditProgram
             celldatagdrLink.Rows[RowNogrdLink].Cells[1].Value = Data2[1];
 
             // After a swap both rows are filled, so the selection normally follows the moved entry
-            // to the row above.
+            // to the row above. Moving the current cell selects that row alone, as Delete does.
             if (celldatagdrLink.Rows[RowNogrdLink - 1].Cells[0].Value != null)
             {
-                celldatagdrLink.Rows[RowNogrdLink - 1].Selected = true;
+                celldatagdrLink.CurrentCell = celldatagdrLink.Rows[RowNogrdLink - 1].Cells[0];
             }
             else
             {
-                celldatagdrLink.Rows[RowNogrdLink].Selected = true;
+                celldatagdrLink.CurrentCell = celldatagdrLink.Rows[RowNogrdLink].Cells[0];
             }
+
+            RequestUpdateEvent();
         }
 
         /// <summary>
@@ -736,12 +739,14 @@ namespace CmdEditProgram
 
             if (celldatagdrLink.Rows[RowNogrdLink + 1].Cells[0].Value != null)
             {
-                celldatagdrLink.Rows[RowNogrdLink + 1].Selected = true;
+                celldatagdrLink.CurrentCell = celldatagdrLink.Rows[RowNogrdLink + 1].Cells[0];
             }
             else
             {
-                celldatagdrLink.Rows[RowNogrdLink].Selected = true;
+                celldatagdrLink.CurrentCell = celldatagdrLink.Rows[RowNogrdLink].Cells[0];
             }
+
+            RequestUpdateEvent();
         }
 
         private void btnDel_Click(object sender, EventArgs e)

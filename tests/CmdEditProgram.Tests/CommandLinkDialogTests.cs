@@ -47,6 +47,43 @@ namespace CmdEditProgram.Tests
         }
 
         [Fact]
+        public void AStepMovedAloneIsSavedOnOKAndGoesUpOnePlaceAClick()
+        {
+            var data = new UnitData(new Product_MSD_5404());
+            CommandLink link = data.UnitCommandLink[0];
+            link.LinkData = new List<int> { 1, 2, 3 };
+
+            Run(() => frmCmdLinkBRIVIRIOCmdEdit.ShowDialogResult(data.UnitProduct, link, data.UnitExternalCommand),
+                On<frmCmdLinkBRIVIRIOCmdEdit>(f =>
+                {
+                    Point(f.grdLink, 2);
+                    f.btnUp.PerformClick();
+                    f.btnUp.PerformClick();
+                }, "OK"), Message("OK"), Message("OK"));
+
+            Assert.Equal(new List<int> { 3, 1, 2 }, link.LinkData);
+        }
+
+        [Fact]
+        public void AfterAModelChangeASendCommandKeepsOnlyThatModelsPortsAndTheDialogOpens()
+        {
+            var old = new UnitData(new Product_MSD_5404());
+            BitPort oldPorts = old.UnitExternalCommand[0].ControlCommunicationCommand.BitPort;
+            oldPorts.SetUsed(PortType.RS1, true);
+            oldPorts.SetUsed(PortType.RS2, true);
+            var data = new UnitData(new ProductMSDV41U());   // RS1 only
+            data.TakeOver(old);
+            string portColumn = null;
+
+            Run(() => frmCmdLinkBRIVIRIOCmdEdit.ShowDialogResult(data.UnitProduct, data.UnitCommandLink[0], data.UnitExternalCommand),
+                On<frmCmdLinkBRIVIRIOCmdEdit>(f => portColumn = (string)f.grdCmd.Rows[0].Cells[2].Value, "Cancel"));
+
+            Assert.True(data.UnitExternalCommand[0].ControlCommunicationCommand.BitPort.GetUsed(PortType.RS1));
+            Assert.False(data.UnitExternalCommand[0].ControlCommunicationCommand.BitPort.GetUsed(PortType.RS2));
+            Assert.Equal("RS1", portColumn);
+        }
+
+        [Fact]
         public void TogglePairKeepsBothPlanesAndTheToggleOnApply()
         {
             var data = new UnitData(new Product_MSD_5404());
