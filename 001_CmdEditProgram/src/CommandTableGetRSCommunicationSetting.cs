@@ -188,7 +188,7 @@ namespace CmdEditProgram {
             }
             int index = RSCommunicatiionPattern.ConvertFromPort(unitData.UnitProduct.ProductName, tempCommandParameter);
             rsPortInfo[index - 1].Format.BaudRate = (BaudRate)baudRate;
-            rsPortInfo[index - 1].Format.DataBits = (dataBit == 0 ? DataBit.Bit_8 : DataBit.Bit_7);
+            rsPortInfo[index - 1].Format.DataBits = (dataBit == 0 ? DataBit.Bit_7 : DataBit.Bit_8);
             rsPortInfo[index - 1].Format.Parity = (ParityCheck)parityCheck;
             rsPortInfo[index - 1].Format.StopBits = (StopBit)stopBit;
             return ErrorCode.NORMAL;

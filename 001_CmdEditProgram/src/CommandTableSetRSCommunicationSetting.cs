@@ -330,8 +330,8 @@ namespace CmdEditProgram
             string[] param = new string[128];
             int num = StringFormat.mGetParamString(message, ref param, true);
 
-            int portLAN = value.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortLAN;
-            if (num != portLAN)
+            int portRS = value.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
+            if (num != 5)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
@@ -343,7 +343,7 @@ namespace CmdEditProgram
             }
             else
             {
-                if (portNumber < 1 || portLAN < portNumber)
+                if (portNumber < 1 || portRS < portNumber)
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }

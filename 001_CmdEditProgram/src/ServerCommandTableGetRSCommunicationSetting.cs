@@ -34,7 +34,9 @@ namespace CmdEditProgram
             string[] sendCmdLine = new string[128];
             int paramNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
 
-            if (paramNum != 0)
+            // MSD-701AMP以降の機種はポート番号を1つ指定する
+            int numParameter = RSCommunicatiionPattern.IsAfterMSD701AMPPattern(unitData.UnitProduct.ProductName) ? 1 : 0;
+            if (paramNum != numParameter)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
@@ -44,6 +46,15 @@ namespace CmdEditProgram
         public string GetReceiveCommandFromUnitData(string sendCommand, UnitData unitData)
         {
             string returnMessage = "@GCT";
+
+            if (RSCommunicatiionPattern.IsAfterMSD701AMPPattern(unitData.UnitProduct.ProductName))
+            {
+                // 指定ポートの設定を、クライアントが送る@SCTと同じ並び(ポート,ボーレート,データ長,パリティ,ストップビット)で返す
+                string[] sendCmdLine = new string[128];
+                StringFormat.mGetParamString(sendCommand, ref sendCmdLine, true);
+                string setCommand = CommandTableCollection.TableSetRSCommunicationSetting.GetSendCommandFromUnitData(int.Parse(sendCmdLine[0]), unitData);
+                return returnMessage + setCommand.Substring(returnMessage.Length);
+            }
 
             //RSポート数
             int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;

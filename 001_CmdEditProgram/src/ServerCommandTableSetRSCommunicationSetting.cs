@@ -36,6 +36,12 @@ namespace CmdEditProgram
 
             int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
 
+            // MSD-701AMP以降の機種: ポート番号,ボーレート,データ長,パリティ,ストップビット(クライアントが作る@SCTの並び)
+            if (RSCommunicatiionPattern.IsAfterMSD701AMPPattern(unitData.UnitProduct.ProductName))
+            {
+                return CommandTableCollection.TableSetRSCommunicationSetting.GetUnitDataFromCommand(message, unitData);
+            }
+
             if (paramNum != 2)
             {
                 return ErrorCode.PARAMETER_ERROR;

@@ -161,6 +161,44 @@ namespace CmdEditProgram.Tests
             Assert.Equal(Shown(edited), Shown(Read()));
         }
 
+        private static string Serial(UnitData data, int port)
+        {
+            SerialCommunicationParameters f = data.UnitRSCommunication[port].Format;
+            return string.Join(",", f.BaudRate, f.DataBits, f.Parity, f.StopBits);
+        }
+
+        /// <summary>The MSD-701AMP serial family gets and sets each port apart (@GCT,port / @SCT,port,baud,data,parity,stop).</summary>
+        [Theory]
+        [InlineData("MSD-701AMP")]
+        [InlineData("MSD-V61U")]
+        public void SerialSettingsOfEachPortAreReadAndWrittenBackInTheMSD701AMPFamily(string model)
+        {
+            TcpListener other = FreeUnitPort();
+            var unit = new Unit(model, Port(other));
+            new Thread(() => Program.ServeLan(other, unit)) { IsBackground = true }.Start();
+            config.PortNumber = Port(other);
+            try
+            {
+                Assert.StartsWith("@SCT", unit.Answer("@SCT,2,3,0,2,1"));
+                UnitData data = Read();
+                Assert.Equal(new[] { model, "Bps_19200,Bit_7,Even,Bit_2" }, new[] { data.UnitProduct.ProductName, Serial(data, 1) });
+
+                data.UnitRSCommunication[0].Format.BaudRate = BaudRate.Bps_4800;
+                data.UnitRSCommunication[0].Format.DataBits = DataBit.Bit_7;
+                data.UnitRSCommunication[1].Format.BaudRate = BaudRate.Bps_38400;
+                data.UnitRSCommunication[1].Format.DataBits = DataBit.Bit_8;
+                data.UnitRSCommunication[1].Format.Parity = ParityCheck.Odd;
+                Job(() => new DeviceUpdater(Client(), config, (c, s, i) => { }).DataWrite(data));
+                UnitData read = Read();
+
+                Assert.Equal(new[] { "Bps_4800,Bit_7,None,Bit_1", "Bps_38400,Bit_8,Odd,Bit_2" }, new[] { Serial(read, 0), Serial(read, 1) });
+            }
+            finally
+            {
+                other.Stop();
+            }
+        }
+
         /// <summary>RSConnection opens "COM" + n in the working folder: socat links a pseudo-terminal there, and the
         /// test host runs with stubs/ptyioctl preloaded (the run settings the test project writes) so that Mono's SerialPort can open it.</summary>
         [Fact]
