@@ -31,16 +31,16 @@ namespace CmdEditProgram
 
         public ErrorCode GetUnitDataFromCommand(string message, UnitData unitData)
         {
-            string[] sendCmdLine = new string[128];
-            int paramNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
-
-            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
-
             // MSD-701AMP以降の機種: ポート番号,ボーレート,データ長,パリティ,ストップビット(クライアントが作る@SCTの並び)
             if (RSCommunicatiionPattern.IsAfterMSD701AMPPattern(unitData.UnitProduct.ProductName))
             {
                 return CommandTableCollection.TableSetRSCommunicationSetting.GetUnitDataFromCommand(message, unitData);
             }
+
+            string[] sendCmdLine = new string[128];
+            int paramNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
+
+            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
 
             if (paramNum != 2)
             {
