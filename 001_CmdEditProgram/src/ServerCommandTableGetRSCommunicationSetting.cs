@@ -56,8 +56,8 @@ namespace CmdEditProgram
                 return returnMessage + setCommand.Substring(returnMessage.Length);
             }
 
-            //RSポート数
-            int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
+            //機種のRS通信設定取得で読むポート数(MSD-6203～6208は3つ)
+            int numPort = unitData.UnitProduct.UnitMenuCommandTable[ProductCommand.GET_RS_COMMUNITION_SETTING].IndexRange.Last;
             for (int i = 0; i <= numPort - 1; i++)
             {
                 //RS出力フォーマット設定

@@ -68,7 +68,7 @@ namespace CmdEditProgram
                 return ErrorCode.PARAMETER_ERROR;
             }
 
-            if (!unitData.UnitExternalCommand[numberOfExternalCommand - 1].ControlCEC.ProcessingNoReply.Range.CanSetValue(ProcessingNoReply))
+            if (unitData.UnitExternalCommand[numberOfExternalCommand - 1].ControlCEC != null && !unitData.UnitExternalCommand[numberOfExternalCommand - 1].ControlCEC.ProcessingNoReply.Range.CanSetValue(ProcessingNoReply))
             {
                 return ErrorCode.PARAMETER_ERROR;
             }

@@ -32,7 +32,13 @@ namespace CmdEditProgram
         public ErrorCode GetUnitDataFromCommand(string message, UnitData unitData)
         {
             string[] sendCmdLine = new string[128];
-            StringFormat.mGetParamString(message, ref sendCmdLine, true);
+            int paramNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
+            // ポート番号を指定しない機種(@SCF,<モード>)は、ポート番号0(全ポート)として扱う
+            if (paramNum == 1)
+            {
+                sendCmdLine[1] = sendCmdLine[0];
+                sendCmdLine[0] = "0";
+            }
 
             int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
 
@@ -40,6 +46,11 @@ namespace CmdEditProgram
             if (int.TryParse(sendCmdLine[0], out portNo) == false)
             {
                 return ErrorCode.PARAMETER_ERROR;
+            }
+            // MSD-801UHDの3番目のシリアルポートは、コマンドでは4番
+            if (unitData.UnitProduct.ProductName == "MSD-801UHD" && portNo == 4)
+            {
+                portNo = 3;
             }
             int mode;
             if (int.TryParse(sendCmdLine[1], out mode) == false)

@@ -39,6 +39,13 @@ namespace CmdEditProgram
 
             string[] sendCmdLine = new string[128];
             int paramNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
+            // ポート番号を指定しない機種(@SCT,<フォーマット>)は、ポート番号0(全ポート)として扱う
+            if (paramNum == 1)
+            {
+                sendCmdLine[1] = sendCmdLine[0];
+                sendCmdLine[0] = "0";
+                paramNum = 2;
+            }
 
             int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
 
@@ -51,6 +58,11 @@ namespace CmdEditProgram
             if (int.TryParse(sendCmdLine[0], out portNo) == false)
             {
                 return ErrorCode.PARAMETER_ERROR;
+            }
+            // MSD-801UHDの3番目のシリアルポートは、コマンドでは4番
+            if (unitData.UnitProduct.ProductName == "MSD-801UHD" && portNo == 4)
+            {
+                portNo = 3;
             }
             int parameter;
             if (int.TryParse(sendCmdLine[1], out parameter) == false)

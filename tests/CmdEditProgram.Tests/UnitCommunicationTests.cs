@@ -199,6 +199,49 @@ namespace CmdEditProgram.Tests
             }
         }
 
+        /// <summary>Each serial form the models send: un-numbered (@SCF,mode / @SCT,format), the MSD-801UHD's third port
+        /// numbered 4, and the MSD-6203 to 6208 packed @GCT read into the settings 0, 1 and 3.</summary>
+        [Theory]
+        [InlineData("MSD-501", 0, 1)]
+        [InlineData("MSD-EX32", 0)]
+        [InlineData("MSD-801UHD", 0, 1, 2)]
+        [InlineData("MSD-6208", 0, 1, 3)]
+        public void CommandsAndSerialSettingsAreWrittenAndReadBackInEachSerialForm(string model, params int[] ports)
+        {
+            TcpListener other = FreeUnitPort();
+            var unit = new Unit(model, Port(other));
+            new Thread(() => Program.ServeLan(other, unit)) { IsBackground = true }.Start();
+            config.PortNumber = Port(other);
+            try
+            {
+                UnitData data = Read();
+                data.UnitLANCommunication[0].GatewayAddress.TrySetValue(new[] { 127, 0, 0, 254 });
+                ExternalCommand preset = data.UnitExternalCommand[2];
+                preset.Memo.TrySetValue("PLAY");
+                preset.PortNumber = 1;
+                preset.ControlCommunicationCommand.CommandSize.TrySetValue(1);
+                preset.ControlCommunicationCommand.Command[0].TrySetValue(0x41);
+                data.UnitReplyCommand[1].Memo.TrySetValue("REPLY2");
+                data.UnitReplyCommand[1].CommandSize.TrySetValue(1);
+                data.UnitReplyCommand[1].Command[0].TrySetValue(0x42);
+                foreach (int port in ports)
+                {
+                    data.UnitRSCommunication[port].Format.Parameter = 5 + port;
+                    data.UnitRSCommunication[port].Mode.IfCanTrySetValue(1);
+                }
+                Func<UnitData, string> shown = d => string.Join("|", d.UnitLANCommunication[0].GatewayAddress, d.UnitExternalCommand[2].Memo.Value,
+                    d.UnitExternalCommand[2].ControlCommunicationCommand.Command[0].Value, d.UnitReplyCommand[1].Memo.Value,
+                    string.Join(",", ports.Select(p => d.UnitRSCommunication[p].Format.Parameter + "/" + d.UnitRSCommunication[p].Mode.Value)));
+                Job(() => new DeviceUpdater(Client(), config, (c, s, i) => { }).DataWrite(data));
+
+                Assert.Equal(shown(data), shown(Read()));
+            }
+            finally
+            {
+                other.Stop();
+            }
+        }
+
         /// <summary>RSConnection opens "COM" + n in the working folder: socat links a pseudo-terminal there, and the
         /// test host runs with stubs/ptyioctl preloaded (the run settings the test project writes) so that Mono's SerialPort can open it.</summary>
         [Fact]
