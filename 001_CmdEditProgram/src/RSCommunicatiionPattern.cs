@@ -37,10 +37,11 @@ namespace CmdEditProgram
 
         /// <summary>
         /// コマンドで指定されたポート番号から設定番号(1～)に変換する
+        /// MSD-801UHDの3番目のシリアルポートは、コマンドでは4番
         /// </summary>
         public static int ConvertFromPort(string productName, int port)
         {
-            return port;
+            return productName == "MSD-801UHD" && port == 4 ? 3 : port;
         }
     }
 }

@@ -47,11 +47,7 @@ namespace CmdEditProgram
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
-            // MSD-801UHDの3番目のシリアルポートは、コマンドでは4番
-            if (unitData.UnitProduct.ProductName == "MSD-801UHD" && portNo == 4)
-            {
-                portNo = 3;
-            }
+            portNo = RSCommunicatiionPattern.ConvertFromPort(unitData.UnitProduct.ProductName, portNo);
             int mode;
             if (int.TryParse(sendCmdLine[1], out mode) == false)
             {

@@ -59,11 +59,7 @@ namespace CmdEditProgram
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
-            // MSD-801UHDの3番目のシリアルポートは、コマンドでは4番
-            if (unitData.UnitProduct.ProductName == "MSD-801UHD" && portNo == 4)
-            {
-                portNo = 3;
-            }
+            portNo = RSCommunicatiionPattern.ConvertFromPort(unitData.UnitProduct.ProductName, portNo);
             int parameter;
             if (int.TryParse(sendCmdLine[1], out parameter) == false)
             {
