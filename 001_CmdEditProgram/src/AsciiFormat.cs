@@ -175,7 +175,7 @@ namespace CmdEditProgram
                     {
                         enclosurePosition = i;
 
-                        var str = String.Join("", list.Where((s, index) => (startPosition < index || index < enclosurePosition)));
+                        var str = String.Join("", list.Where((s, index) => (startPosition < index && index < enclosurePosition)));
 
 
                         list.RemoveRange(startPosition, enclosurePosition - startPosition);
