@@ -33,6 +33,7 @@ namespace BRIVIRIO.IO
                     else
                     {
                         //エラー
+                        if (errorAction != null) errorAction(result);
                         throw new RetryOverException(result);
                     }
                 }
@@ -107,7 +108,7 @@ namespace BRIVIRIO.IO
                     System.Threading.Thread.Sleep(this.Policy.WaitTime);
                 }
 
-                Trace.WriteLine("RetryCount:" + i.ToString() + (1).ToString());
+                Trace.WriteLine("RetryCount:" + (i + 1).ToString());
             }
 
             if (compleateAction == null)
