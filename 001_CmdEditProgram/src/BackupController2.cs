@@ -83,6 +83,10 @@ namespace CmdEditProgram
                 {
                     string messageId_GBM = string.Format("@GDG,GBM,{0},{1}", i, j);
                     MessageLog messageLog2 = this.CommandClient.SendCommand(messageId_GBM, TimeOut);
+                    if (messageLog2.ErrorCode != ErrorCode.NORMAL)
+                    {
+                        return null;
+                    }
                     messages.Add(messageLog2.Message);
                 }
             }
