@@ -547,8 +547,10 @@ namespace CmdEditProgram
         /// </summary>
         private bool ReadCommandLink()
         {
-            SendGetCommand(ProductCommand.GET_COMMAND_LINK_TOGGLE, null);
-            SendGetCommand(ProductCommand.GET_COMMAND_LINK_START_UP, null);
+            if (SendGetCommand(ProductCommand.GET_COMMAND_LINK_TOGGLE, null) == false)
+                return false;
+            if (SendGetCommand(ProductCommand.GET_COMMAND_LINK_START_UP, null) == false)
+                return false;
             var range = UnitMenuCommandTable[ProductCommand.GET_COMMAND_LINK_DATA].IndexRange;
             for (int index = range.Start; index <= range.Last; index++)
             {
