@@ -80,6 +80,7 @@ namespace CmdEditProgram
                 if (this.UnitData.UnitProduct is IOptionConnector input)
                 {
                     DataOne += "," + string.Join(",", input.OptionOutputConnectorTypes.Select(s => s.ToString()));
+                    ReadColumn[0] = DataOne + "\r\n";
                 }
 
                 this.ThisFileWriter.SaveFile(ReadColumn, fileName);
