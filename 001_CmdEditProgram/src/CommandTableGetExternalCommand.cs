@@ -167,6 +167,27 @@ namespace CmdEditProgram
                     return ErrorCode.PARAMETER_ERROR;
                 }
 
+                if (messageParameter[5].SplitString(2).Any(s => GeneralPurpose.StringFormat.IsHexString(s) == false)
+                    || messageParameter[5].SplitString(2).Count() < commandSize)
+                {
+                    return ErrorCode.PARAMETER_ERROR;
+                }
+                if (disPlayEnable != judge && GeneralPurpose.StringFormat.IsHexString(messageParameter[11]) == false)
+                {
+                    return ErrorCode.PARAMETER_ERROR;
+                }
+                if (disPlayEnable == judge)
+                {
+                    int replyCount = 0;
+                    for (int l = 11; l <= parameterNumber - 1; l++)
+                    {
+                        if (int.TryParse(messageParameter[l], out int replyNumber) == false
+                            || (0 < replyNumber && numberOfDataReply.Length <= replyCount++))
+                        {
+                            return ErrorCode.PARAMETER_ERROR;
+                        }
+                    }
+                }
                 target.CommandSize.TrySetValue(commandSize);
                 
                 // 送信コマンドのコンバート
@@ -305,8 +326,6 @@ namespace CmdEditProgram
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
-                controlCEC.Clear();
-                controlCEC.ProcessingNoReply.TrySetValue(processingNumberWhenNoReply);
 
                 Product product = unitData.UnitProduct;
                 numberOf = 0;
@@ -326,6 +345,13 @@ namespace CmdEditProgram
                         numberOf = numberOf + 1;
                     }
                 }
+                if (cecOutputPortNumber.Take(numberOf).Any(o => o < 1 || controlCEC.CECOutputs.Count() < o))
+                {
+                    return ErrorCode.PARAMETER_ERROR;
+                }
+                controlCEC.Clear();
+                controlCEC.ProcessingNoReply.TrySetValue(processingNumberWhenNoReply);
+
                 for (int l = 0; l <= numberOf - 1; l++)
                 {
                     int cecOutputIndex = cecOutputPortNumber[l] - 1;
