@@ -6,7 +6,7 @@ namespace CmdEditProgram
 {
     class CommandTableGetOptionIPAddress : ClientCommandTable<PatternGetOptionIPAddress>
     {
-        public override string CheckCommandFormat { get; protected set; } = "@GBP";
+        public override string CheckCommandFormat { get; protected set; } = "@GBI";
 
         protected override void SetTableGetCommandFromUnitData()
         {
