@@ -168,7 +168,7 @@ namespace CmdEditProgram {
             }
             int tempCommandParameter;
             if (!int.TryParse(parameters[0], out tempCommandParameter)) {
-                throw new ArgumentNullException();
+                return ErrorCode.PARAMETER_ERROR;
             }
             int baudRate;
             if (!int.TryParse(parameters[1], out baudRate)) {
