@@ -92,7 +92,7 @@ namespace CmdEditProgram
                 if ((i % 2) == 0)
                 {
                     //linkNoの読み込み
-                    if (int.TryParse(sr[i], out linkNoBuf[indexMax]))
+                    if (!int.TryParse(sr[i], out linkNoBuf[indexMax]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
@@ -100,13 +100,16 @@ namespace CmdEditProgram
                 else
                 {
                     //startupの読み込み
-                    if (int.TryParse(sr[i], out startupBuf[indexMax]))
+                    if (!int.TryParse(sr[i], out startupBuf[indexMax]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
                 }
 
-                indexMax++;
+                if ((i % 2) == 1)
+                {
+                    indexMax++;
+                }
             }
 
             int linkMax = unitData.UnitProduct.UnitSpecifications.CommandEditSpec.NumberOfCommandExecuteCondition;
