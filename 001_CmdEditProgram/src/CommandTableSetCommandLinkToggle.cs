@@ -61,7 +61,7 @@ namespace CmdEditProgram
             for (int i = 0; i <= parameterNumber - 1 - 1; i++)
             {
                 CommandLink commandLink = unitData.UnitCommandLink[i * 2];
-                if(int.TryParse(messageParameter[i + 1], out int toggle))
+                if(!int.TryParse(messageParameter[i + 1], out int toggle))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
