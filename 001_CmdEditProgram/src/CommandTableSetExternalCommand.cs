@@ -186,7 +186,7 @@ namespace CmdEditProgram
             int hex = 0;
 
             paramMax = 0;
-            StringFormat.mGetParamString(message, ref sr, true);
+            paramMax = StringFormat.mGetParamString(message, ref sr, true);
 
             //パラメータの確認
             int No = Convert.ToInt32(sr[0]);
@@ -197,14 +197,14 @@ namespace CmdEditProgram
             }
 
             int Delay;
-            if (int.TryParse(sr[1], out Delay))
+            if (!int.TryParse(sr[1], out Delay))
             {
                 //遅延時間パラメータ異常
                 return ErrorCode.PARAMETER_ERROR;
             }
 
             int portNumber_before;
-            if (int.TryParse(sr[2], out portNumber_before))
+            if (!int.TryParse(sr[2], out portNumber_before))
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
@@ -214,7 +214,7 @@ namespace CmdEditProgram
             }
 
             PortMode portMode;
-            if (unitData.UnitExternalCommand[No - 1].CanSetPortNumber(portNumber_before, out portMode) == true)
+            if (unitData.UnitExternalCommand[No - 1].CanSetPortNumber(portNumber_before, out portMode) == false)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
@@ -224,16 +224,16 @@ namespace CmdEditProgram
                 //パラメータを文字列、数値に変換
                 string memo = "";
 
-                for (int v = 0; v < sr[3].Length - 1; v++)
+                for (int v = 0; v < sr[3].Length; v++)
                 {
-                    if (sr[3].Substring(v) != "")
+                    if (sr[3].Substring(v, 1) != "")
                     {
-                        memo += sr[3].Substring(v);
+                        memo += sr[3].Substring(v, 1);
                     }
                 }
 
                 int size;
-                if (int.TryParse(sr[3], out size))
+                if (!int.TryParse(sr[4], out size))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
@@ -241,32 +241,32 @@ namespace CmdEditProgram
 
                 //timeout
                 int timeout;
-                if (int.TryParse(sr[4], out timeout))
+                if (!int.TryParse(sr[6], out timeout))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
 
                 int retry;
-                if (int.TryParse(sr[5], out retry))
+                if (!int.TryParse(sr[7], out retry))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
 
                 int retryover;
-                if (int.TryParse(sr[6], out retryover))
+                if (!int.TryParse(sr[9], out retryover))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
 
                 int interval;
-                if (int.TryParse(sr[7], out interval))
+                if (!int.TryParse(sr[8], out interval))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
 
                 //flag
                 int flag;
-                if (int.TryParse(sr[8], out flag))
+                if (!int.TryParse(sr[10], out flag))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
@@ -316,14 +316,14 @@ namespace CmdEditProgram
 
                 if (flag == hex)
                 {
-                    int[] receiveSourceParameter = new int[command_max - 1];
+                    int[] receiveSourceParameter = new int[command_max];
                     int receiveSourceCount = 0;
 
                     for (int v = 11; v <= paramMax - 1; v++)
                     {
                         if (Convert.ToInt32(sr[v]) > 0)
                         {
-                            if (int.TryParse(sr[v], out receiveSourceParameter[receiveSourceCount]))
+                            if (!int.TryParse(sr[v], out receiveSourceParameter[receiveSourceCount]))
                             {
                                 return ErrorCode.PARAMETER_ERROR;
                             }
@@ -346,7 +346,7 @@ namespace CmdEditProgram
                 else
                 {
                     int QuotationMark = 0;
-                    if (int.TryParse(sr[9], out QuotationMark))
+                    if (!int.TryParse(sr[11], out QuotationMark))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
@@ -384,18 +384,18 @@ namespace CmdEditProgram
                 for (Tmp = 0; Tmp <= (((paramMax / 3) - 1)); Tmp++)
                 {
                     idxMax++;
-                    if (int.TryParse(sr[idxMax], out outPinIndex[Tmp]))
+                    if (!int.TryParse(sr[idxMax], out outPinIndex[Tmp]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
                     idxMax++;
 
-                    if (int.TryParse(sr[idxMax], out pinControl[Tmp]))
+                    if (!int.TryParse(sr[idxMax], out pinControl[Tmp]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
                     idxMax++;
-                    if (int.TryParse(sr[idxMax], out palseWidth[Tmp]))
+                    if (!int.TryParse(sr[idxMax], out palseWidth[Tmp]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
@@ -441,7 +441,7 @@ namespace CmdEditProgram
                 unitData.UnitExternalCommand[No - 1].Memo.TrySetValue(sr[3]);
 
                 int processingNoReply;
-                if (int.TryParse(sr[9], out processingNoReply))
+                if (!int.TryParse(sr[4], out processingNoReply))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
@@ -458,7 +458,7 @@ namespace CmdEditProgram
                     if (i % 2 == 1)
                     {
                         int tmpIndex;
-                        if (int.TryParse(sr[i], out tmpIndex))
+                        if (!int.TryParse(sr[i], out tmpIndex))
                         {
                             return ErrorCode.PARAMETER_ERROR;
                         }
@@ -466,7 +466,7 @@ namespace CmdEditProgram
                     }
                     else
                     {
-                        if (int.TryParse(sr[i], out cmd[OutIndex]))
+                        if (!int.TryParse(sr[i], out cmd[OutIndex]))
                         {
                             return ErrorCode.PARAMETER_ERROR;
                         }
@@ -478,7 +478,7 @@ namespace CmdEditProgram
                 unitData.UnitExternalCommand[No - 1].PortNumber = portNumber_before;
                 unitData.UnitExternalCommand[No - 1].ControlCEC.ProcessingNoReply.TrySetValue(processingNoReply);
 
-                Enumerable.Range(0, cmd.Count() - 1).Select(s => unitData.UnitExternalCommand[No - 1].ControlCEC.CECOutputs[s].ControlCommand.TrySetValue(cmd[s]));
+                Enumerable.Range(0, cmd.Count()).Select(s => unitData.UnitExternalCommand[No - 1].ControlCEC.CECOutputs[s].ControlCommand.TrySetValue(cmd[s])).ToList();
             }
 
             return ErrorCode.NORMAL;
