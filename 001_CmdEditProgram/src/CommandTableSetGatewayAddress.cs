@@ -85,26 +85,26 @@ namespace CmdEditProgram
             int[] buf = new int[4];
 
             //パラメータの確認
-            if(int.TryParse(sr[0],out buf[0]))
+            if(int.TryParse(sr[0],out buf[0]) == false)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
-            if (int.TryParse(sr[1], out buf[1]))
+            if (int.TryParse(sr[1], out buf[1]) == false)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
-            if (int.TryParse(sr[2], out buf[2]))
+            if (int.TryParse(sr[2], out buf[2]) == false)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
-            if (int.TryParse(sr[3], out buf[3]))
+            if (int.TryParse(sr[3], out buf[3]) == false)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
 
             {
                 LANCommunication link = unitData.UnitLANCommunication[0];
-                if (link.GatewayAddress.CanSetValue(buf) == true)
+                if (link.GatewayAddress.CanSetValue(buf) == false)
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
