@@ -118,7 +118,7 @@ namespace CmdEditProgram
             //アプリ独自
             int j;
             //パラメータの確認
-            if (int.TryParse(sr[0], out tmp01))
+            if (!int.TryParse(sr[0], out tmp01))
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
@@ -140,11 +140,11 @@ namespace CmdEditProgram
 
             LANOperation lanOpe = unitData.UnitLANOperation[j];
 
-            if (int.TryParse(sr[1], out mode))
+            if (!int.TryParse(sr[1], out mode))
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
-            if(lanOpe.Mode.CanSetValue(mode) == true)
+            if(lanOpe.Mode.CanSetValue(mode) == false)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
@@ -153,24 +153,24 @@ namespace CmdEditProgram
             {
                 int[] ip = new int[4];
                 {
-                    if (int.TryParse(sr[2], out ip[0]))
+                    if (!int.TryParse(sr[2], out ip[0]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
-                    if (int.TryParse(sr[3], out ip[1]))
+                    if (!int.TryParse(sr[3], out ip[1]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
-                    if (int.TryParse(sr[4], out ip[2]))
+                    if (!int.TryParse(sr[4], out ip[2]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
-                    if (int.TryParse(sr[5], out ip[3]))
+                    if (!int.TryParse(sr[5], out ip[3]))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
                 }
-                if (lanOpe.AccessPoint.CanSetValue(ip) == true)
+                if (lanOpe.AccessPoint.CanSetValue(ip) == false)
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
@@ -178,12 +178,12 @@ namespace CmdEditProgram
                 int pjLink;
                 {
 
-                    if (int.TryParse(sr[6], out pjLink))
+                    if (!int.TryParse(sr[6], out pjLink))
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
                 }
-                if (lanOpe.PjLink.CanSetValue(pjLink) == true)
+                if (lanOpe.PjLink.CanSetValue(pjLink) == false)
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
@@ -191,12 +191,12 @@ namespace CmdEditProgram
                 {
                     int port;
                     {
-                        if (int.TryParse(sr[7], out port))
+                        if (!int.TryParse(sr[7], out port))
                         {
                             return ErrorCode.PARAMETER_ERROR;
                         }
                     }
-                    if (lanOpe.Tcp.CanSetValue(port) == true)
+                    if (lanOpe.Tcp.CanSetValue(port) == false)
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
@@ -211,8 +211,8 @@ namespace CmdEditProgram
                 }
                 else
                 {
-                    pass = string.Empty;
-                    if (lanOpe.Password.CanSetValue(pass) == true)
+                    pass = sr[7];
+                    if (lanOpe.Password.CanSetValue(pass) == false)
                     {
                         return ErrorCode.PARAMETER_ERROR;
                     }
