@@ -130,16 +130,16 @@ namespace CmdEditProgram
             for (int i = 0; i < (count / 2); i++)
             {
                 LANOperation lanOpe = unitData.UnitLANOperation[i];
-                if (int.TryParse(sr[i*2], out n[i]))
+                if (!int.TryParse(sr[i*2], out n[i]))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
-                if (int.TryParse(sr[i*2+1], out port[i]))
+                if (!int.TryParse(sr[i*2+1], out port[i]))
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
 
-                if (lanOpe.Port.CanSetValue(port[i]) == true)
+                if (lanOpe.Port.CanSetValue(port[i]) == false)
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
