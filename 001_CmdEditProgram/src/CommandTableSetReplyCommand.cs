@@ -149,11 +149,11 @@ namespace CmdEditProgram
             }
 
             var hexMask = param[4].SplitString(2).Select(s => Convert.ToInt32(s, 16)).ToList();
-            if (hexMask.Count < replyCommand.MaskData.Count)
+            if (replyCommand.CommandSize.Value > hexMask.Count || replyCommand.CommandSize.Value > replyCommand.MaskData.Count)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
-            for (int num = 0; num <= replyCommand.MaskData.Count - 1; num++)
+            for (int num = 0; num <= replyCommand.CommandSize.Value - 1; num++)
             {
                 replyCommand.MaskData[num].TrySetValue(hexMask[num]);
             }
