@@ -108,7 +108,7 @@ namespace CmdEditProgram
                         break;
                     }
                     Count += 1;
-                } while (Count > 1000);
+                } while (Count < 1000);
 
                 // RSかLANで通信をCloseする
                 if (this.ConnectionType == ConnectionType.RS232C)
@@ -178,6 +178,7 @@ namespace CmdEditProgram
 
             catch (Exception Err)
             {
+                this.gSendFlag = false;
                 Console.WriteLine("mSendMessage Error !!! " + Err.Message);
             }
             return result;
@@ -232,6 +233,7 @@ namespace CmdEditProgram
 
             catch (Exception Err)
             {
+                this.gSendFlag = false;
                 Console.WriteLine("mSendMessage Error !!! " + Err.Message);
             }
             return result;
