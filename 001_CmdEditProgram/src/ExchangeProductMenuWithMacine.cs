@@ -160,7 +160,7 @@ namespace CmdEditProgram
         {
             var msg = messageLog.Message;
 
-            if (msg.IndexOf("ERR,1") != -1)
+            if (System.Text.RegularExpressions.Regex.IsMatch(msg, @"ERR,1(?!\d)"))
             {
                 messageLog.ErrorCode = ErrorCode.PARAMETER_ERROR;
                 return;
