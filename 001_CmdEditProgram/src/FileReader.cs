@@ -25,7 +25,7 @@ namespace CmdEditProgram
             {
                 if (File.Exists(fileName))
                 {
-                    this.mAddFileSecurity(fileName, "Users", FileSystemRights.FullControl, AccessControlType.Allow);
+                    this.mAddFileSecurity(fileName, "Users", FileSystemRights.Read, AccessControlType.Allow);
                 }
 
                 // ファイルを開いて読み込み
