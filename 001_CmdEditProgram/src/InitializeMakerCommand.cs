@@ -33,7 +33,8 @@ namespace CmdEditProgram
 					if (reader.NodeType != XmlNodeType.Element) continue;
 					if(reader.LocalName == "MakerCommand")
 					{
-						patterns.Add(GetMakerCommandPattern(reader));
+						var pattern = GetMakerCommandPattern(reader);
+						if (pattern != null) patterns.Add(pattern);
 					}
 					reader.MoveToElement();
 				}
