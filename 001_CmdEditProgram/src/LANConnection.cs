@@ -83,8 +83,9 @@ namespace CmdEditProgram
             {
                 for (var count = 0; ; ++count)
                 {
-                    Ping ping = new Ping();
-                    var reply = ping.Send(adressString, 500);
+                    PingReply reply;
+                    using (Ping ping = new Ping())
+                        reply = ping.Send(adressString, 500);
                     if (reply.Status == IPStatus.Success)
                     {
                         Trace.WriteLine(adressString + ":○");
@@ -123,6 +124,7 @@ namespace CmdEditProgram
             {
                 if (this.stream != null)
                     this.stream.Close();
+                this.stream = null;
 
                 if (this.TcpClient != null)
                     this.TcpClient.Close();
@@ -184,12 +186,14 @@ namespace CmdEditProgram
                     if (this.stream.CanRead)
                     {
                         var readSize = this.stream.Read(readBytes, 0, readBytes.Length);
+                        if (readSize == 0)
+                            throw new System.IO.IOException("接続が閉じられました");
                         receiveMessageStr += System.Text.Encoding.Default.GetString(readBytes, 0, readSize);
                         var startIndex = receiveMessageStr.IndexOf(CS.AtSign);
                         if (startIndex >= 0)
                         {
                             var endIndex = receiveMessageStr.Substring(startIndex).IndexOf(CS.CR);
-                            if ((endIndex - startIndex) > 0)
+                            if (endIndex > 0)
                             {
                                 receiveMessageStr = receiveMessageStr.Substring(startIndex, endIndex);
                                 if (pChkFlag)
@@ -321,6 +325,8 @@ namespace CmdEditProgram
                 if (!this.stream.CanRead) continue;
 
                 var readSize = this.stream.Read(readBytes, 0, readBytes.Length);
+                if (readSize == 0)
+                    throw new System.IO.IOException("接続が閉じられました");
                 receiveMessageStr += System.Text.Encoding.Default.GetString(readBytes, 0, readSize);
 
                 //受信した情報が決められた体裁であるか
@@ -333,7 +339,7 @@ namespace CmdEditProgram
                 //受信メッセージリストを取得する			
                 foreach (var receiveMessage in ExtractValidReceiveMessage(receiveMessageStr))
                 {
-                    var messageLog = this.ValidateReceiveMessageFormat(receiveMessageStr, referMessages[count]);
+                    var messageLog = this.ValidateReceiveMessageFormat(receiveMessage, referMessages[count]);
                     if (messageLog == null) continue;
 
                     if (count < referMessages.Length - 1)
@@ -365,7 +371,7 @@ namespace CmdEditProgram
         private bool ValidateReceiveMessage(string receiveMessage)
         {
             var startPosition = GetReceiveMessageStartPosition(receiveMessage);
-            if (startPosition < 0) return false;
+            if (startPosition < 0) return true;
 
             var endPostion = GetReceiveMessageEndPosition(receiveMessage, startPosition);
             return (endPostion - startPosition) <= 0;
@@ -387,11 +393,12 @@ namespace CmdEditProgram
                 if (startPosition < 0) break;
 
                 endPosition = this.GetReceiveMessageEndPosition(receiveMessage, startPosition);
-                var validReceiveMessage = receiveMessage.Substring(startPosition, endPosition);
+                if (endPosition < 0) break;
+                var validReceiveMessage = receiveMessage.Substring(startPosition, endPosition - startPosition);
 
                 receiveMessageStrList.Add(validReceiveMessage);
 
-            } while (startPosition < 0);
+            } while (startPosition >= 0);
 
             return receiveMessageStrList;
         }
@@ -409,7 +416,7 @@ namespace CmdEditProgram
         /// </summary>
         private int GetReceiveMessageEndPosition(string receiveMessage, int startPosition = 0)
         {
-            return receiveMessage.Substring(startPosition).IndexOf(CS.CR, startPosition);
+            return receiveMessage.IndexOf(CS.CR, startPosition);
         }
 
         /// <summary>
