@@ -1758,7 +1758,7 @@ namespace CmdEditProgram
                     {
                         return;
                     }
-                    this.PlaneA.Toggle = value;
+                    this.PlaneA.StartupStatus = value;
                 }
             }
 
