@@ -79,6 +79,7 @@ namespace CmdEditProgram
         private void ChangeControls(object sender, EventArgs e)
         {
             ChangeControls();
+            OptionConnectorToControls();
         }
 
         private void ChangeControls()
@@ -171,13 +172,21 @@ namespace CmdEditProgram
         private OptionOutputConnectorType[] GetOptionOutputConnectorTypes()
         {
             List<OptionOutputConnectorType> list = new List<OptionOutputConnectorType>();
+            var saved = OptionConnector.OptionOutputConnectorTypes;
             // The result length equals OptionOutputConnectorCount, and entry i comes from the i-th
             // sorted box; for example, a count of 2 gives the selections of cmbOutput1 and
             // cmbOutput2.
             for (int i = 0; i <= OptionConnector.OptionOutputConnectorCount - 1; i++)
             {
                 ComboBox combobox = this.OptionConnectorComboboxes[i];
-                list.Add((OptionOutputConnectorType)combobox.SelectedItem);
+                if (combobox.SelectedItem == null)
+                {
+                    list.Add(i < saved.Length ? saved[i] : default(OptionOutputConnectorType));
+                }
+                else
+                {
+                    list.Add((OptionOutputConnectorType)combobox.SelectedItem);
+                }
             }
             return list.ToArray();
         }
