@@ -207,8 +207,9 @@ namespace CmdEditProgram
         private List<PanelCECOutputs> PanelCECOutputOfUnUses { get; set; }
 
         /// <summary>
-        /// These hold every output of each type in CECOutputs order, not only the first eight. They
-        /// are paired by rank with the panel lists.
+        /// These hold every output of each type in CECOutputs order, not only the first eight, except
+        /// HDBaseT outputs among the first eight whose connector OptionOutputConnectors marks as not
+        /// HDBaseT. They are paired by rank with the panel lists.
         /// </summary>
         private List<CECOutput> CECOutputOfHDMIs { get; set; }
         private List<CECOutput> CECOutputOfHDBaseTs { get; set; }
@@ -719,16 +720,21 @@ namespace CmdEditProgram
                 return;
             }
 
+            int outputIndex = 0;
             foreach (CECOutput cecOutput in this.ControlCEC.CECOutputs)
             {
                 if (cecOutput.ChannelType == ChannelType.HDMI)
                 {
                     this.CECOutputOfHDMIs.Add(cecOutput);
                 }
-                else if (cecOutput.ChannelType == ChannelType.HDBaseT)
+                else if (cecOutput.ChannelType == ChannelType.HDBaseT
+                    && (this.OptionOutputConnectors == null
+                        || outputIndex > this.PanelCECOutputs.Count - 1
+                        || this.OptionOutputConnectors[outputIndex / 2] == OptionOutputConnectorType.HDBaseT))
                 {
                     this.CECOutputOfHDBaseTs.Add(cecOutput);
                 }
+                outputIndex++;
               
             }
         }
@@ -758,8 +764,11 @@ namespace CmdEditProgram
         public bool CheckParameter()
         {
 
-            int proccessNoReply = this.rdoStay.Checked ? (int)DisplayProccessingNoReply.Stop : (int)DisplayProccessingNoReply.Stay;
-            this.ControlCEC.ProcessingNoReply.CanSetValue(proccessNoReply);
+            int proccessNoReply = this.rdoStop.Checked ? (int)DisplayProccessingNoReply.Stop : (int)DisplayProccessingNoReply.Stay;
+            if (this.ControlCEC.ProcessingNoReply.CanSetValue(proccessNoReply) == false)
+            {
+                return false;
+            }
 
             foreach (PanelCECOutputs panelCECOutputs in this.PanelHDMIOutputList)
             {
