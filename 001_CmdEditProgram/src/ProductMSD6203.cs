@@ -150,7 +150,7 @@ namespace CmdEditProgram
                 pinNoList.Count * 3));
 
             var pin = new List<TallyPin>();
-            pin.AddRange(Enumerable.Range(1, 3).SelectMany(s => pinNoList.Select(t => new ContactClosurePin(s, t, pinControl[s], palseWidth[s]))));
+            pin.AddRange(Enumerable.Range(1, 3).SelectMany(s => pinNoList.Select(t => new ContactClosurePin(s, t, pinControl[(s - 1) * pinNoList.Count + (t - 1)], palseWidth[(s - 1) * pinNoList.Count + (t - 1)]))));
             return new ControlTallyOutput(GetPortNumberInTallyOutput(), pin);
         }
         protected override void SetUnitMenuCommandTable() {
