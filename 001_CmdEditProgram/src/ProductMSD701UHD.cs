@@ -131,7 +131,7 @@ namespace CmdEditProgram
             listParameter.Add(new Parameter(2, Resources.STR_EXTERNAL_COMMAND_PIN_CONTROL3));
             listParameter.Add(new Parameter(3, Resources.STR_EXTERNAL_COMMAND_PIN_CONTROL4));
             List<SettingItems> pinControl = new List<SettingItems>();
-            pinControl.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(listParameter.ToArray(), 3)), pinNoList.Count * 3));
+            pinControl.AddRange(Enumerable.Range(0, pinNoList.Count * 3).Select(_ => new SettingItems(new ValueMap(listParameter.ToArray(), 3))));
 
             bool palseWidthCheck(int val)
             {
@@ -143,12 +143,12 @@ namespace CmdEditProgram
             }
 
             List<SettingItems> palseWidth = new List<SettingItems>();
-            palseWidth.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(0, 9990), palseWidthCheck), pinNoList.Count * 3));
+            palseWidth.AddRange(Enumerable.Range(0, pinNoList.Count * 3).Select(_ => new SettingItems(new ValueMap(0, 9990), palseWidthCheck)));
             List<TallyPin> tallyPins = new List<TallyPin>();
             tallyPins.AddRange(Enumerable.Range(1, 1).
                                 SelectMany(channel =>
                                             pinNoList.Select(pinNo =>
-                                                        new ContactClosurePin(channel, pinNo, pinControl[channel], palseWidth[channel]))));
+                                                        new ContactClosurePin(channel, pinNo, pinControl[(channel - 1) * pinNoList.Count + pinNo - 1], palseWidth[(channel - 1) * pinNoList.Count + pinNo - 1]))));
 
             return new ControlTallyOutput(GetPortNumberInTallyOutput(), tallyPins);
         }
@@ -172,7 +172,7 @@ namespace CmdEditProgram
             parameters.Add(new Parameter(1, Resources.STR_EXTERNAL_COMMAND_CONTROL_COMMAND2));
             parameters.Add(new Parameter(2, Resources.STR_EXTERNAL_COMMAND_CONTROL_COMMAND3));
             List<SettingItems> controlCommand = new List<SettingItems>();
-            controlCommand.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(parameters.ToArray(), 0)), number));
+            controlCommand.AddRange(Enumerable.Range(0, number).Select(_ => new SettingItems(new ValueMap(parameters.ToArray(), 0))));
             var cecOutput = new List<CECOutput>();
             cecOutput.AddRange(Enumerable.Range(0, HDMIChannelList.Count).Select(index =>
                         new CECOutput(
