@@ -257,7 +257,7 @@ namespace CmdEditProgram
             {
                 { PortType.RS1,  new BitData("RS1", 0)},
                 { PortType.OUT1B_RS,  new BitData("OUT1B RS", 1)},
-                { PortType.OUT3B_RS,  new BitData("IN8 RS", 3)},
+                { PortType.IN8_RS,  new BitData("IN8 RS", 3)},
                 { PortType.LAN1,  new BitData("LAN1", 4)},
                 { PortType.LAN2,  new BitData("LAN2", 5)},
                 { PortType.LAN3,  new BitData("LAN3", 6)},
