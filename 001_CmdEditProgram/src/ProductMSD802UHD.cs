@@ -97,7 +97,7 @@ namespace CmdEditProgram
             //DISPLAY1 POWER ON
             result.AddRange(MakeCommandLinkToggleOrSingle(Resources.STR_DISPLAY + "1 " + Resources.STR_POWER + " " + Resources.STR_ON, ExecutionConditionInfoFactory.GetTypeDisplay(1, 1), point, false));
             //DISPLAY1 POWER OFF
-            result.AddRange(MakeCommandLinkToggleOrSingle(Resources.STR_DISPLAY + "1 " + Resources.STR_POWER + " " + Resources.STR_OFF, ExecutionConditionInfoFactory.GetTypeDisplay(0, 0), point, false));
+            result.AddRange(MakeCommandLinkToggleOrSingle(Resources.STR_DISPLAY + "1 " + Resources.STR_POWER + " " + Resources.STR_OFF, ExecutionConditionInfoFactory.GetTypeDisplay(0, 1), point, false));
             //DISPLAY2 POWER ON
             result.AddRange(MakeCommandLinkToggleOrSingle(Resources.STR_DISPLAY + "2 " + Resources.STR_POWER + " " + Resources.STR_ON, ExecutionConditionInfoFactory.GetTypeDisplay(1, 2), point, false));
             //DISPLAY2 POWER OFF
@@ -213,7 +213,7 @@ namespace CmdEditProgram
                 {PortType.RS1, new BitData("RS1", 0)},
                 {PortType.OUT1B_RS, new BitData("OUT1B RS", 1)},
                 {PortType.OUT2B_RS, new BitData("OUT2B RS", 2)},
-                {PortType.OUT3B_RS, new BitData("IN8 RS", 3)},
+                {PortType.IN8_RS, new BitData("IN8 RS", 3)},
                 {PortType.LAN1, new BitData("LAN1", 4)},
                 {PortType.LAN2, new BitData("LAN2", 5)},
                 {PortType.LAN3, new BitData("LAN3", 6)},
