@@ -243,7 +243,7 @@ namespace CmdEditProgram
             PCparam.Add(new Parameter(2, Resources.STR_EXTERNAL_COMMAND_PIN_CONTROL3));
             PCparam.Add(new Parameter(3, Resources.STR_EXTERNAL_COMMAND_PIN_CONTROL4));
             List<SettingItems> pinControl = new List<SettingItems>();
-            pinControl.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(PCparam.ToArray(), 3)), pinNoList.Count * 3));
+            pinControl.AddRange(Enumerable.Range(0, pinNoList.Count * 3).Select(_ => new SettingItems(new ValueMap(PCparam.ToArray(), 3))));
             System.Func<int, bool> isPalseWidthRIO_MSDV41 = (int i) =>
                 {
                     if (i == 0)return true;
@@ -251,12 +251,12 @@ namespace CmdEditProgram
                     return false;
                 };
             List<SettingItems> palseWidth = new List<SettingItems>();
-            palseWidth.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(0, 9990, 0), isPalseWidthRIO_MSDV41), pinNoList.Count * 3));
+            palseWidth.AddRange(Enumerable.Range(0, pinNoList.Count * 3).Select(_ => new SettingItems(new ValueMap(0, 9990, 0), isPalseWidthRIO_MSDV41)));
 
             List<TallyPin> t = new List<TallyPin>();
             t.AddRange(
                 Enumerable.Range(1, 1)
-                    .SelectMany(l => pinNoList.Select(k => new ContactClosurePin(l, k, pinControl[l], palseWidth[l])))
+                    .SelectMany(l => pinNoList.Select(k => new ContactClosurePin(l, k, pinControl[k - 1], palseWidth[k - 1])))
                 );
 
 
