@@ -264,7 +264,7 @@ namespace CmdEditProgram
             List<TallyPin> tallyOutputPinItemValueList = new List<TallyPin>();
             //上ピン番号。1がセットされる可能性が高い。
             //入力なしと出力なしはつくられない
-            tallyOutputPinItemValueList.AddRange(Enumerable.Range(1, 1).SelectMany(s => pinNoList.Select(t => new ContactClosurePin(s, t, pinControl[s], palseWidth[s]))));
+            tallyOutputPinItemValueList.AddRange(Enumerable.Range(1, 1).SelectMany(s => pinNoList.Select(t => new ContactClosurePin(s, t, pinControl[s].Clone(), palseWidth[s].Clone()))));
             
             return new ControlTallyOutput(GetPortNumberInTallyOutput(), tallyOutputPinItemValueList);
         }
