@@ -198,17 +198,17 @@ namespace CmdEditProgram
             baseID.SetCount(39);
             for (int i = 1; i <= 2; i++)//videoメインは１チャンネルから
             {
-                commandLinkValues.AddRange(MakeCommandLinkToggleOrSingle($"{Resources.STR_VIDEO}:{Resources.STR_MAIN}{i.ToString()}-{Resources.STR_OFF}", ExecutionConditionInfoFactory.GetTypeVideoChannel(1, VideoChannel.OutputOff), baseID, false));
+                commandLinkValues.AddRange(MakeCommandLinkToggleOrSingle($"{Resources.STR_VIDEO}:{Resources.STR_MAIN}{i.ToString()}-{Resources.STR_OFF}", ExecutionConditionInfoFactory.GetTypeVideoChannel(i, VideoChannel.OutputOff), baseID, false));
                 for (int j = 1; j <= 4; j++)
                 {
-                    commandLinkValues.AddRange(MakeCommandLinkToggleOrSingle($"{Resources.STR_VIDEO}:{Resources.STR_MAIN}{i.ToString()}-{Resources.STR_IN}{j}", ExecutionConditionInfoFactory.GetTypeVideoChannel(1, j), baseID, false));
+                    commandLinkValues.AddRange(MakeCommandLinkToggleOrSingle($"{Resources.STR_VIDEO}:{Resources.STR_MAIN}{i.ToString()}-{Resources.STR_IN}{j}", ExecutionConditionInfoFactory.GetTypeVideoChannel(i, j), baseID, false));
                 }
                 baseID.AddCount(5);
 
-                commandLinkValues.AddRange(MakeCommandLinkToggleOrSingle($"{Resources.STR_AUDIO}:{Resources.STR_MAIN}{i.ToString()}-{Resources.STR_OFF}", ExecutionConditionInfoFactory.GetTypeAudioChannel(1, AudioChannel.OutputOff), baseID, false));
+                commandLinkValues.AddRange(MakeCommandLinkToggleOrSingle($"{Resources.STR_AUDIO}:{Resources.STR_MAIN}{i.ToString()}-{Resources.STR_OFF}", ExecutionConditionInfoFactory.GetTypeAudioChannel(i, AudioChannel.OutputOff), baseID, false));
                 for (int j = 1; j <= 4; j++)
                 {
-                    commandLinkValues.AddRange(MakeCommandLinkToggleOrSingle($"{Resources.STR_AUDIO}:{Resources.STR_MAIN}{i.ToString()}-{Resources.STR_IN}{j}", ExecutionConditionInfoFactory.GetTypeAudioChannel(1, j), baseID, false));
+                    commandLinkValues.AddRange(MakeCommandLinkToggleOrSingle($"{Resources.STR_AUDIO}:{Resources.STR_MAIN}{i.ToString()}-{Resources.STR_IN}{j}", ExecutionConditionInfoFactory.GetTypeAudioChannel(i, j), baseID, false));
                 }
                 baseID.AddCount(5);
 
@@ -237,7 +237,7 @@ namespace CmdEditProgram
             };
 
             List<SettingItems> pinControl = new List<SettingItems>();
-            pinControl.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(paramList.ToArray(), (int)ContactPinControl.Control4)), pinNoList.Count*3));
+            pinControl.AddRange(Enumerable.Range(0, pinNoList.Count*3).Select(_ => new SettingItems(new ValueMap(paramList.ToArray(), (int)ContactPinControl.Control4))));
 
 
             Func<int, bool> checkValueMethodPulseWidth = s =>
@@ -256,9 +256,9 @@ namespace CmdEditProgram
             };
 
             List<SettingItems> palseWidth = new List<SettingItems>();
-            palseWidth.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(0, 9990, 0), checkValueMethodPulseWidth), pinNoList.Count*3));
+            palseWidth.AddRange(Enumerable.Range(0, pinNoList.Count*3).Select(_ => new SettingItems(new ValueMap(0, 9990, 0), checkValueMethodPulseWidth)));
             List<TallyPin> tallyOutputPinItemValueList = new List<TallyPin>();
-            tallyOutputPinItemValueList.AddRange(Enumerable.Range(1, 1).SelectMany(s => pinNoList.Select(t => new ContactClosurePin(s, t, pinControl[s], palseWidth[s]))));
+            tallyOutputPinItemValueList.AddRange(Enumerable.Range(1, 1).SelectMany(s => pinNoList.Select(t => new ContactClosurePin(s, t, pinControl[(s - 1) * pinNoList.Count + (t - 1)], palseWidth[(s - 1) * pinNoList.Count + (t - 1)]))));
 
 
             return new ControlTallyOutput(this.GetPortNumberInTallyOutput(), tallyOutputPinItemValueList);
