@@ -253,7 +253,7 @@ namespace CmdEditProgram
             {
                 returnList.AddRange(MakeCommandLinkToggleOrSingle(
                                                 Properties.Resources.STR_VIDEO + ":" + Properties.Resources.STR_MAIN + mainIndex + "-" + Properties.Resources.STR_OFF,
-                                                ExecutionConditionInfoFactory.GetTypeVideoChannel(1, 0),
+                                                ExecutionConditionInfoFactory.GetTypeVideoChannel(mainIndex, 0),
                                                 idPublisher,
                                                 false
                                                 ));
@@ -263,7 +263,7 @@ namespace CmdEditProgram
                     returnList.AddRange(
                         MakeCommandLinkToggleOrSingle(
                             Properties.Resources.STR_VIDEO + ":" + Properties.Resources.STR_MAIN + mainIndex + "-" + Properties.Resources.STR_IN + portIndex,
-                            ExecutionConditionInfoFactory.GetTypeVideoChannel(1, portIndex),
+                            ExecutionConditionInfoFactory.GetTypeVideoChannel(mainIndex, portIndex),
                             idPublisher,
                             false
                             ));
@@ -274,7 +274,7 @@ namespace CmdEditProgram
 
                 returnList.AddRange(MakeCommandLinkToggleOrSingle(
                                                 Properties.Resources.STR_AUDIO + ":" + Properties.Resources.STR_MAIN + mainIndex + "-" + Properties.Resources.STR_OFF,
-                                                ExecutionConditionInfoFactory.GetTypeAudioChannel(1, 0),
+                                                ExecutionConditionInfoFactory.GetTypeAudioChannel(mainIndex, 0),
                                                 idPublisher,
                                                 false
                                                 ));
@@ -284,7 +284,7 @@ namespace CmdEditProgram
                     returnList.AddRange(
                         MakeCommandLinkToggleOrSingle(
                             Properties.Resources.STR_AUDIO + ":" + Properties.Resources.STR_MAIN + mainIndex + "-" + Properties.Resources.STR_IN + portIndex,
-                            ExecutionConditionInfoFactory.GetTypeAudioChannel(1, portIndex),
+                            ExecutionConditionInfoFactory.GetTypeAudioChannel(mainIndex, portIndex),
                             idPublisher,
                             false
                             ));
