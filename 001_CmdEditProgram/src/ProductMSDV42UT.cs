@@ -253,7 +253,7 @@ namespace CmdEditProgram
             {
                 returnList.AddRange(MakeCommandLinkToggleOrSingle(
                                                 Properties.Resources.STR_VIDEO + ":" + Properties.Resources.STR_MAIN + mainIndex + "-" + Properties.Resources.STR_OFF,
-                                                ExecutionConditionInfoFactory.GetTypeVideoChannel(1, 0),
+                                                ExecutionConditionInfoFactory.GetTypeVideoChannel(mainIndex, 0),
                                                 idPublisher,
                                                 false
                                                 ));
@@ -263,7 +263,7 @@ namespace CmdEditProgram
                     returnList.AddRange(
                         MakeCommandLinkToggleOrSingle(
                             Properties.Resources.STR_VIDEO + ":" + Properties.Resources.STR_MAIN + mainIndex + "-" + Properties.Resources.STR_IN + portIndex,
-                            ExecutionConditionInfoFactory.GetTypeVideoChannel(1, portIndex),
+                            ExecutionConditionInfoFactory.GetTypeVideoChannel(mainIndex, portIndex),
                             idPublisher,
                             false
                             ));
@@ -274,7 +274,7 @@ namespace CmdEditProgram
 
                 returnList.AddRange(MakeCommandLinkToggleOrSingle(
                                                 Properties.Resources.STR_AUDIO + ":" + Properties.Resources.STR_MAIN + mainIndex + "-" + Properties.Resources.STR_OFF,
-                                                ExecutionConditionInfoFactory.GetTypeAudioChannel(1, 0),
+                                                ExecutionConditionInfoFactory.GetTypeAudioChannel(mainIndex, 0),
                                                 idPublisher,
                                                 false
                                                 ));
@@ -284,7 +284,7 @@ namespace CmdEditProgram
                     returnList.AddRange(
                         MakeCommandLinkToggleOrSingle(
                             Properties.Resources.STR_AUDIO + ":" + Properties.Resources.STR_MAIN + mainIndex + "-" + Properties.Resources.STR_IN + portIndex,
-                            ExecutionConditionInfoFactory.GetTypeAudioChannel(1, portIndex),
+                            ExecutionConditionInfoFactory.GetTypeAudioChannel(mainIndex, portIndex),
                             idPublisher,
                             false
                             ));
@@ -315,9 +315,9 @@ namespace CmdEditProgram
 
             List<SettingItems> pinControl = new List<SettingItems>();
 
-            pinControl.AddRange(Enumerable.Repeat(
+            pinControl.AddRange(Enumerable.Range(0, pinNoList.Count * 3).Select(i =>
                 new SettingItems(new ValueMap(listControlItem.ToArray(), 0))
-                , pinNoList.Count * 3));
+                ));
 
             // パルス出力幅0, 100～9990 刻み 10ms
             Func<int, bool> intRangeMap =
@@ -339,18 +339,18 @@ namespace CmdEditProgram
 
             List<SettingItems> palseWidth = new List<SettingItems>();
 
-            palseWidth.AddRange(Enumerable.Repeat(
+            palseWidth.AddRange(Enumerable.Range(0, pinNoList.Count * 3).Select(i =>
                 new SettingItems(new ValueMap(0,
                 9990,
                 0), intRangeMap)
-                , pinNoList.Count * 3));
+                ));
 
             // ピンごとにリスト作成
             List<TallyPin> tallyPin = new List<TallyPin>();
             tallyPin.AddRange(Enumerable.Range(1, 1).SelectMany(
                                                     n =>
                                                         pinNoList
-                                                        .Select(t => new ContactClosurePin(n, t, pinControl[n], palseWidth[n])))
+                                                        .Select(t => new ContactClosurePin(n, t, pinControl[t - 1], palseWidth[t - 1])))
                 );
 
             return new ControlTallyOutput(GetPortNumberInTallyOutput(), tallyPin);
