@@ -291,7 +291,7 @@ namespace CmdEditProgram
             controlModeList.Add(new Parameter(3, Properties.Resources.STR_EXTERNAL_COMMAND_PIN_CONTROL4));
 
             List<SettingItems> ctrlModeList = new List<SettingItems>();
-            ctrlModeList.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(controlModeList.ToArray(), 3)), (List_PinNo.Count * 3)));
+            ctrlModeList.AddRange(Enumerable.Range(0, (List_PinNo.Count * 3)).Select(_ => new SettingItems(new ValueMap(controlModeList.ToArray(), 3))));
 
             Func<int, bool> validationPulseWidth = (s) =>
             {
@@ -302,7 +302,7 @@ namespace CmdEditProgram
             };
 
             List<SettingItems> pulseWidthList = new List<SettingItems>();
-            pulseWidthList.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(0, 9990, 0), validationPulseWidth), (List_PinNo.Count * 3)));
+            pulseWidthList.AddRange(Enumerable.Range(0, (List_PinNo.Count * 3)).Select(_ => new SettingItems(new ValueMap(0, 9990, 0), validationPulseWidth)));
 
             List<TallyPin> List_TallyPin = new List<TallyPin>();
 
@@ -310,7 +310,7 @@ namespace CmdEditProgram
             {
                 return List_PinNo.Select((t) =>
                 {
-                    return new ContactClosurePin(s, t, ctrlModeList[s], pulseWidthList[s]);
+                    return new ContactClosurePin(s, t, ctrlModeList[(s - 1) * List_PinNo.Count + (t - 1)], pulseWidthList[(s - 1) * List_PinNo.Count + (t - 1)]);
                 });
             }));
 
