@@ -288,7 +288,7 @@ namespace CmdEditProgram
             controlModeList.Add(new Parameter(3, Properties.Resources.STR_EXTERNAL_COMMAND_PIN_CONTROL4));
 
             List<SettingItems> ctrlModeList = new List<SettingItems>();
-            ctrlModeList.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(controlModeList.ToArray(), 3)), (List_PinNo.Count * 3)));
+            ctrlModeList.AddRange(Enumerable.Range(0, (List_PinNo.Count * 3)).Select(_ => new SettingItems(new ValueMap(controlModeList.ToArray(), 3))));
 
             Func<int, bool> validationPulseWidth = (s) =>
             {
@@ -299,7 +299,7 @@ namespace CmdEditProgram
             };
 
             List<SettingItems> pulseWidthList = new List<SettingItems>();
-            pulseWidthList.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(0, 9990, 0), validationPulseWidth), (List_PinNo.Count * 3)));
+            pulseWidthList.AddRange(Enumerable.Range(0, (List_PinNo.Count * 3)).Select(_ => new SettingItems(new ValueMap(0, 9990, 0), validationPulseWidth)));
 
 
             List<TallyPin> List_TallyPin = new List<TallyPin>();
@@ -308,7 +308,8 @@ namespace CmdEditProgram
             {
                 return List_PinNo.Select((t) =>
                 {
-                    return new ContactClosurePin(s, t, ctrlModeList[s], pulseWidthList[s]);
+                    int idx = (s - 1) * List_PinNo.Count + (t - 1);
+                    return new ContactClosurePin(s, t, ctrlModeList[idx], pulseWidthList[idx]);
                 });
             }));
 
