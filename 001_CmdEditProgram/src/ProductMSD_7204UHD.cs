@@ -91,8 +91,7 @@ namespace CmdEditProgram
             parameterList.Add(new Parameter(3, Properties.Resources.STR_EXTERNAL_COMMAND_PIN_CONTROL4));
 
             var pinControl = new List<SettingItems>();
-            pinControl.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(parameterList.ToArray(), 3)),
-                pinNoList.Count * 3));
+            pinControl.AddRange(Enumerable.Range(0, pinNoList.Count * 3).Select(_ => new SettingItems(new ValueMap(parameterList.ToArray(), 3))));
 
             Func<int, bool> checkValid = (s) => {
                 if(s == 0) return true;
@@ -100,11 +99,10 @@ namespace CmdEditProgram
                 return false;
             };
             var palseWidth = new List<SettingItems>();
-            palseWidth.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(0, 9990, 0), checkValid),
-                pinNoList.Count * 3));
+            palseWidth.AddRange(Enumerable.Range(0, pinNoList.Count * 3).Select(_ => new SettingItems(new ValueMap(0, 9990, 0), checkValid)));
 
             var pin = new List<TallyPin>();
-            pin.AddRange(Enumerable.Range(0, 3).SelectMany(s => pinNoList.Select(t => new ContactClosurePin(s, t, pinControl[s], palseWidth[s]))));
+            pin.AddRange(Enumerable.Range(0, 3).SelectMany(s => pinNoList.Select(t => new ContactClosurePin(s, t, pinControl[s * pinNoList.Count + pinNoList.IndexOf(t)], palseWidth[s * pinNoList.Count + pinNoList.IndexOf(t)]))));
             return new ControlTallyOutput(2048, pin);
         }
 
