@@ -145,8 +145,8 @@ namespace CmdEditProgram
             paramsValue.Add(new Parameter(2, Properties.Resources.STR_EXTERNAL_COMMAND_CONTROL_COMMAND3));
 
             var controlCommand = new List<SettingItems>();
-            controlCommand.AddRange(Enumerable.Repeat(
-                new SettingItems(new ValueMap(paramsValue.ToArray(), 0)), forInOut));
+            controlCommand.AddRange(Enumerable.Range(0, forInOut).Select(_ =>
+                new SettingItems(new ValueMap(paramsValue.ToArray(), 0))));
 
             var cecOuts = new List<CECOutput>();
             cecOuts.AddRange(Enumerable.Range(0, HDMIChannelList.Count).Select(s => new CECOutput(HDMIChannelList[s], ChannelType.HDMI, controlCommand[s])));
