@@ -158,7 +158,7 @@ namespace CmdEditProgram
 			controlCommandParamList.Add(new Parameter(1, Resources.STR_EXTERNAL_COMMAND_CONTROL_COMMAND2));
 			controlCommandParamList.Add(new Parameter(2, Resources.STR_EXTERNAL_COMMAND_CONTROL_COMMAND3));
 			List<SettingItems> controlCommand = new List<SettingItems>();
-			controlCommand.AddRange(Enumerable.Repeat(new SettingItems(new ValueMap(controlCommandParamList.ToArray(), 0)), numberOfCEC));
+			controlCommand.AddRange(Enumerable.Range(0, numberOfCEC).Select(_ => new SettingItems(new ValueMap(controlCommandParamList.ToArray(), 0))));
 			List<CECOutput> cecOutputList = new List<CECOutput>();
 			cecOutputList.AddRange(Enumerable.Range(0, HDMIChannelList.Count).Select(s => new CECOutput(HDMIChannelList[s], ChannelType.HDMI, controlCommand[s])));
 
