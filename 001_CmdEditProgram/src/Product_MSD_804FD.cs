@@ -244,7 +244,7 @@ namespace CmdEditProgram
       // CEC出力設定リストを作成
       List<SettingItems> controlCommand = new List<SettingItems>();
       controlCommand.AddRange(
-      Enumerable.Repeat(new SettingItems(new ValueMap(parameterControlCommandList.ToArray())), numberOfCHforCEC)
+      Enumerable.Range(0, numberOfCHforCEC).Select(n => new SettingItems(new ValueMap(parameterControlCommandList.ToArray())))
       );
 
       // HDMI出力チャンネル数分の CEC出力設定情報を作成
