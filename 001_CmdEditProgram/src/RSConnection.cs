@@ -183,7 +183,7 @@ namespace CmdEditProgram
                             if (startIndex >= 0)
                             {
                                 int endIndex = receiveMessage.Substring(startIndex).IndexOf(CS.CR);
-                                if ((endIndex - startIndex) > 0)
+                                if (endIndex > 0)
                                 {
                                     receiveMessage = receiveMessage.Substring(startIndex, endIndex);
                                     if (pChkFlag)
@@ -331,7 +331,7 @@ namespace CmdEditProgram
                 //受信メッセージリストを取得する			
                 foreach (var receiveMessage in ExtractValidReceiveMessage(readMessage))
                 {
-                    var messageLog = this.ValidateReceiveMessageFormat(readMessage, referMessages[count]);
+                    var messageLog = this.ValidateReceiveMessageFormat(receiveMessage, referMessages[count]);
                     if (messageLog == null) continue;
 
                     if (count < referMessages.Length - 1)
@@ -362,7 +362,7 @@ namespace CmdEditProgram
         private bool ValidateReceiveMessage(string receiveMessage)
         {
             var startPosition = GetReceiveMessageStartPosition(receiveMessage);
-            if (startPosition < 0) return false;
+            if (startPosition < 0) return true;
 
             var endPostion = GetReceiveMessageEndPosition(receiveMessage, startPosition);
             return (endPostion - startPosition) <= 0;
@@ -384,11 +384,12 @@ namespace CmdEditProgram
                 if (startPosition < 0) break;
 
                 endPosition = this.GetReceiveMessageEndPosition(receiveMessage, startPosition);
-                var validReceiveMessage = receiveMessage.Substring(startPosition, endPosition);
+                if (endPosition < 0) break;
+                var validReceiveMessage = receiveMessage.Substring(startPosition, endPosition - startPosition);
 
                 receiveMessageStrList.Add(validReceiveMessage);
 
-            } while (startPosition < 0);
+            } while (startPosition >= 0);
 
             return receiveMessageStrList;
         }
@@ -406,7 +407,7 @@ namespace CmdEditProgram
         /// </summary>
         private int GetReceiveMessageEndPosition(string receiveMessage, int startPosition = 0)
         {
-            return receiveMessage.Substring(startPosition).IndexOf(CS.CR, startPosition);
+            return receiveMessage.IndexOf(CS.CR, startPosition);
         }
 
         /// <summary>
