@@ -123,7 +123,7 @@ namespace CmdEditProgram
         // パラメータをシリアル設定値に変換
         public virtual bool CovertParameterToConnectionSetting(int value)
         {
-            if ((value < 0) || (83 < value))
+            if ((value < 0) || (71 < value))
             {
                 return false;
             }
