@@ -60,7 +60,7 @@ namespace CmdEditProgram
             }
 
             int maxLANPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortLAN;
-            if (lanPortNumber < 0 || maxLANPort < lanPortNumber)
+            if (lanPortNumber < 1 || maxLANPort < lanPortNumber)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
