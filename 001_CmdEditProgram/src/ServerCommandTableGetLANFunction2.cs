@@ -44,7 +44,7 @@ namespace CmdEditProgram
                 return ErrorCode.PARAMETER_ERROR;
             }
             int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortLAN;
-            if (portNo < 0 || portNo > numPort)
+            if (portNo < 1 || portNo > numPort)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
