@@ -52,7 +52,10 @@ namespace CmdEditProgram
                 return ErrorCode.PARAMETER_ERROR;
             }
 
-            unitData.UnitLANCommunication[0].GatewayAddress.TrySetValue(gatewayNewValueArray);
+            if (unitData.UnitLANCommunication[0].GatewayAddress.TrySetValue(gatewayNewValueArray) == false)
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
 
             return ErrorCode.NORMAL;
         }
