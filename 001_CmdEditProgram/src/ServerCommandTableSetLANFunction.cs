@@ -123,7 +123,7 @@ namespace CmdEditProgram
                 }
                 else
                 {
-                    string password = string.Empty;
+                    string password = sendCmdLine[7] ?? string.Empty;
 
                     if (port.Password.CanSetValue(password) == false)
                     {

@@ -92,6 +92,7 @@ namespace CmdEditProgram.Tests
             string.Join(",", data.UnitCommandLink[0].LinkData),
             data.UnitCommandLink[0].Toggle.ToString(),
             data.UnitLANOperation[1].Port.Value.ToString(),
+            data.UnitLANOperation[2].Password.Value,
         };
 
         /// <summary>Edits what Shown reports, on data of the unit's model whose LAN function 1 receives on the unit's port.</summary>
@@ -113,6 +114,11 @@ namespace CmdEditProgram.Tests
             data.UnitCommandLink[0].LinkData = new List<int> { 3, 5 };
             data.UnitCommandLink[0].Toggle = 1;
             data.UnitLANOperation[1].Port.TrySetValue(5999);
+            LANOperation transmitter = data.UnitLANOperation[2];
+            transmitter.Mode.TrySetValue((int)LanMode.Transmitter);
+            transmitter.AccessPoint.TrySetValue(new[] { 127, 0, 0, 9 });
+            transmitter.PjLink.TrySetValue(1);
+            transmitter.Password.TrySetValue("PJPASS");
             boxes.Clear();
             return data;
         }
