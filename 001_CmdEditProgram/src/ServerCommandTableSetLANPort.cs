@@ -35,7 +35,7 @@ namespace CmdEditProgram
             int paramNum = StringFormat.mGetParamString(message, ref sendCmdLine, true);
             int numPort = unitData.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortLAN;
 
-            if (paramNum % 2 != 0)
+            if (paramNum == 0 || paramNum % 2 != 0)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
