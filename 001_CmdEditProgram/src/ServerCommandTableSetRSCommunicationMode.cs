@@ -71,7 +71,10 @@ namespace CmdEditProgram
 
                 //クライアントの1-basedを0-basedに変換
                 RSCommunication rsCommunication = unitData.UnitRSCommunication[portNo - 1];
-                rsCommunication.Mode.IfCanTrySetValue(mode);
+                if (rsCommunication.Mode.TrySetValue(mode) == false)
+                {
+                    return ErrorCode.PARAMETER_ERROR;
+                }
             }
             return ErrorCode.NORMAL;
         }
