@@ -98,12 +98,30 @@ namespace CmdEditProgram
             //---- データをバイナリ数字列に変換 開始
 
 
-            replyCmd.Judge.TrySetValue( hexDecJudge );
+            if (!replyCmd.Judge.TrySetValue( hexDecJudge ))
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
 
             //送信コマンドデータを扱いやすいリストに変換する
-            List<int> hexCmdDataList = word[3].SplitString(2).Select(s => Convert.ToInt32(s, 16)).ToList();
+            List<int> hexCmdDataList;
+            try
+            {
+                hexCmdDataList = word[3].SplitString(2).Select(s => Convert.ToInt32(s, 16)).ToList();
+            }
+            catch (FormatException)
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
+            catch (ArgumentException)
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
 
-            replyCmd.CommandSize.TrySetValue( hexDecCmdSize );
+            if (!replyCmd.CommandSize.TrySetValue( hexDecCmdSize ))
+            {
+                return ErrorCode.PARAMETER_ERROR;
+            }
 
             //コマンドデータの所に逐一挿入する
             if (0 < replyCmd.CommandSize.Value)
