@@ -86,14 +86,14 @@ namespace CmdEditProgram
         public bool TrySetValue(int value)
         {
             // The map writes its cleaned form of the input into cleanedValue, and that form
-            // becomes Value, while the predicate below is run on the raw input.
+            // is checked by the predicate below and becomes Value.
             int cleanedValue = 0;
             if (Range != null && this.Range.TrySetValue(ref cleanedValue, value) == false)
             {
                 return false;
             }
             
-            if (CheckCaseFunction != null && CheckCaseFunction(value) == false)
+            if (CheckCaseFunction != null && CheckCaseFunction(cleanedValue) == false)
             {
                 return false;
             }
