@@ -31,6 +31,11 @@ namespace CmdEditProgram
                 }
             }
 
+            if (tmpLength > 0)
+            {
+                cutComData.Add(tmpStr);
+            }
+
             return cutComData;
         }
 
