@@ -34,7 +34,7 @@ namespace CmdEditProgram {
         }
 
         public StringMap(int minLength, int maxLength) {
-            this.MinLength = 0;
+            this.MinLength = minLength;
             this.MaxLength = maxLength;
 
         }
