@@ -131,10 +131,14 @@ namespace CmdEditProgram
             }
 
             //存在すれば削除
+            string bkupTemp = null;
+            bool success = false;
             if (System.IO.File.Exists(txFileName.Text) == true)
             {
                 // Any file already at this path is removed before the controller writes, so the
-                // result never mixes old and new content.
+                // result never mixes old and new content. A copy is kept until the backup succeeds.
+                bkupTemp = System.IO.Path.GetTempFileName();
+                System.IO.File.Copy(txFileName.Text, bkupTemp, true);
                 System.IO.File.Delete(txFileName.Text);
             }
 
@@ -151,7 +155,6 @@ namespace CmdEditProgram
                 lblInfo.Refresh();
 
                 this.Enabled = false;
-                bool success = false;
 
                 // These model names go to BackupController2, which takes only the path and ignores
                 // the checkboxes. ChangeEnabledToGroupBox disables the group for the same list, so
@@ -186,6 +189,15 @@ namespace CmdEditProgram
             {
                 this.Enabled = true;
                 pnl.Visible = false;
+
+                if (bkupTemp != null)
+                {
+                    if (success == false)
+                    {
+                        System.IO.File.Copy(bkupTemp, txFileName.Text, true);
+                    }
+                    System.IO.File.Delete(bkupTemp);
+                }
             }
         }
 
