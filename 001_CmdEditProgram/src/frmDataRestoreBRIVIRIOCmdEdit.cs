@@ -72,29 +72,30 @@ namespace CmdEditProgram
         {
             string KeepPath = "";
 
-            var frm = new OpenFileDialog();
-
-            frm.Filter = "All files (*.*)|*.*|txt files (*.txt)|*.txt";
-            frm.FilterIndex = 2;
-            frm.RestoreDirectory = true;
-            if (txFileName.Text != string.Empty)
+            using (var frm = new OpenFileDialog())
             {
-                KeepPath = txFileName.Text;
-            }
-            else
-            {
-                // The trailing backslash makes GetDirectoryName return the Documents folder itself
-                // and GetFileName return an empty string. The chooser therefore opens in Documents
-                // with no name suggested.
-                KeepPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\";
-            }
+                frm.Filter = "All files (*.*)|*.*|txt files (*.txt)|*.txt";
+                frm.FilterIndex = 2;
+                frm.RestoreDirectory = true;
+                if (txFileName.Text != string.Empty)
+                {
+                    KeepPath = txFileName.Text;
+                }
+                else
+                {
+                    // The trailing backslash makes GetDirectoryName return the Documents folder itself
+                    // and GetFileName return an empty string. The chooser therefore opens in Documents
+                    // with no name suggested.
+                    KeepPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\";
+                }
 
-            frm.InitialDirectory = System.IO.Path.GetDirectoryName(KeepPath);
-            frm.FileName = System.IO.Path.GetFileName(KeepPath);
+                frm.InitialDirectory = System.IO.Path.GetDirectoryName(KeepPath);
+                frm.FileName = System.IO.Path.GetFileName(KeepPath);
 
-            if (frm.ShowDialog() == DialogResult.OK)
-            {
-                txFileName.Text = frm.FileName;
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    txFileName.Text = frm.FileName;
+                }
             }
 
             // Runs even when the chooser is cancelled, so the layout is re-checked against
