@@ -361,10 +361,11 @@ namespace CmdEditProgram {
                     }
                     break;
                 case "MSD-802UHD": case "MSD-702UHD": case "MSD-701UHD": //選択肢が4つだが、実際の値は5つ（末尾）
-                    // The index equals the stored value here and in the default case. A value at
-                    // or beyond the item count makes the SelectedIndex setter throw
-                    // ArgumentOutOfRangeException.
-                    this.cmbOutBSCIConnect.SelectedIndex = this.SCIConnect.Value;
+                    // The index equals the stored value here and in the default case. Here a value
+                    // at or beyond the item count leaves nothing selected.
+                    if (this.SCIConnect.Value < this.cmbOutBSCIConnect.Items.Count) {
+                        this.cmbOutBSCIConnect.SelectedIndex = this.SCIConnect.Value;
+                    }
                     break;
 
                 default:
@@ -412,7 +413,7 @@ namespace CmdEditProgram {
         /// <returns></returns>
         private bool CheckParameter() {
             //ネット設定のチェック
-            foreach(Control tab in this.TabNet.Controls) {
+            foreach(Control tab in this.TabNet.GetInnerControlAll()) {
                 if(tab is PanelLANCommunication) {
                     //チェックNOKなら終了
                     if (!((PanelLANCommunication)tab).CheckParameter()) {
