@@ -166,6 +166,7 @@ namespace CmdEditProgram
 				// OKボタンがクリックされたとき、選択されたファイル名を表示する
 				txFileName.Text = openFileDialog.FileName;
 			}
+			openFileDialog.Dispose();
 		}
 		/// <summary>
 		/// Repeats the file name checks from CheckParameter and returns false before anything is
