@@ -228,9 +228,9 @@ namespace CmdEditProgram
 
             var pinControl = new List<SettingItems>();
             pinControl.AddRange(
-                Enumerable.Repeat(
+                Enumerable.Range(0, pinNoList.Count * 3).Select(_ =>
                      new SettingItems(new ValueMap(TallyOutputParameter.ToArray(), 3))
-                     , pinNoList.Count * 3));
+                     ));
 
             //ピンコントロール後のパラメーター取得のためのもの
             Func<int, bool> checkPalseWidthValue = (s =>
@@ -252,10 +252,10 @@ namespace CmdEditProgram
 
             var palseWidth = new List<SettingItems>();
             palseWidth.AddRange(
-                Enumerable.Repeat(
+                Enumerable.Range(0, pinNoList.Count * 3).Select(_ =>
                     new SettingItems(
                         new ValueMap(0, 9990, 0), checkPalseWidthValue)
-                    , pinNoList.Count * 3)
+                    )
                 );
 
             List<TallyPin> pinssetting = new List<TallyPin>();
@@ -263,7 +263,7 @@ namespace CmdEditProgram
             pinssetting.AddRange(
                 Enumerable.Range(1, 3).SelectMany(s =>
                     pinNoList.Select(t =>
-                       new ContactClosurePin(s, t, pinControl[s], palseWidth[s])
+                       new ContactClosurePin(s, t, pinControl[(s - 1) * pinNoList.Count + (t - 1)], palseWidth[(s - 1) * pinNoList.Count + (t - 1)])
                        )
                        )
                    );
@@ -293,11 +293,11 @@ namespace CmdEditProgram
             var controlCommand = new List<SettingItems>();
 
             controlCommand.AddRange(
-                Enumerable.Repeat(
+                Enumerable.Range(0, HDMIOutputCount).Select(_ =>
                      new SettingItems(new ValueMap(new List<Parameter> { new Parameter(0, Properties.Resources.STR_EXTERNAL_COMMAND_CONTROL_COMMAND1),
                     new Parameter(1, Properties.Resources.STR_EXTERNAL_COMMAND_CONTROL_COMMAND2),
                 new Parameter(2, Properties.Resources.STR_EXTERNAL_COMMAND_CONTROL_COMMAND3) }.ToArray(), 0))
-                     , HDMIOutputCount)
+                     )
                 );
 
             var cecOutputList = new List<CECOutput>();
