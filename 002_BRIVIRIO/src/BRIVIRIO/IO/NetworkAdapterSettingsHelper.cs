@@ -95,6 +95,10 @@ namespace BRIVIRIO.IO {
         // 対象がサブネットマスクか調べます。
         public static bool IsSubnetMask(string hostName) {
 
+            if (!IsIPv4(hostName)) {
+                return false;
+            }
+
             // int配列へ変換
             int[] array = hostName.Split('.').Select(s => Convert.ToInt32(s)).ToArray();
             // 2進配列へ変換
@@ -134,8 +138,8 @@ namespace BRIVIRIO.IO {
             }
 
             // 配列へ変換
-            string[] array1 = firstHostName.Split(new char[] { '.' });
-            string[] array2 = secoundHostName.Split(new char[] { '.' });
+            int[] array1 = firstHostName.Split(new char[] { '.' }).Select(int.Parse).ToArray();
+            int[] array2 = secoundHostName.Split(new char[] { '.' }).Select(int.Parse).ToArray();
 
             // 先頭要素
             if (array1[0] != array2[0]) {
