@@ -29,7 +29,7 @@ namespace CmdEditProgram {
 
         #endregion
         public CommandTableGetOptionSubnetMask() : base() { }
-        public override string CheckCommandFormat { get; protected set; } = $"@SBS";
+        public override string CheckCommandFormat { get; protected set; } = $"@GBS";
         public string GetSendCommandFromUnitData(object parameter, UnitData unitData)
         {
             return $"@GBS";
