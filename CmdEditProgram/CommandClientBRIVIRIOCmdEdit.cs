@@ -389,7 +389,7 @@ namespace CmdEditProgram
                 DisplayMessage(Color.Blue, "PRESET COMMAND " + index.ToString() + " " + Properties.Resources.STR_WRITEING, 0);
 
                 //  コマンドが有効な値かどうか
-                if (data.IsInvalid)
+                if (data.IsInUse)
                 {
                     //  コマンド置換
                     if (SendSetCommand(ProductCommand.SET_EXTERNAL_COMMAND, index) == false)

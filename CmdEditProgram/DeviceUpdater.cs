@@ -342,7 +342,7 @@ namespace CmdEditProgram
                     ExternalCommand externalCommand = UnitData.UnitExternalCommand[i];
                     DisplayMessage(Color.Blue, "PRESET COMMAND " + index.ToString() + " " + Properties.Resources.STR_WRITEING, 0);
 
-                    if (externalCommand.IsInvalid)
+                    if (externalCommand.IsInUse)
                     {
                         if (!SendSetCommand(ProductCommand.SET_EXTERNAL_COMMAND, index))
                         {

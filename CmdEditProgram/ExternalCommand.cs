@@ -102,8 +102,8 @@ namespace CmdEditProgram
             }
         }
 
-        /// <summary>外部コマンドが無効かどうかを表します。通常モード以外か、コマンドサイズを所持している場合は無効です。</summary>
-        public bool IsInvalid
+        /// <summary>外部コマンドが使われているかどうかを表します。通常モード以外か、コマンドサイズを所持している場合は使われています(書き込み時は設定、それ以外は削除)。</summary>
+        public bool IsInUse
         {
             get
             {
