@@ -167,8 +167,9 @@ namespace CmdEditProgram
                     return ErrorCode.PARAMETER_ERROR;
                 }
 
-                if (messageParameter[5].SplitString(2).Any(s => GeneralPurpose.StringFormat.IsHexString(s) == false)
-                    || messageParameter[5].SplitString(2).Count() < commandSize)
+                List<string> sendCommandData = messageParameter[5].SplitString(2);
+                if (sendCommandData.Any(s => GeneralPurpose.StringFormat.IsHexString(s) == false)
+                    || sendCommandData.Count < commandSize)
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
@@ -191,7 +192,7 @@ namespace CmdEditProgram
                 target.CommandSize.TrySetValue(commandSize);
                 
                 // 送信コマンドのコンバート
-                List<int> sendCommand = messageParameter[5].SplitString(2).Select(s => Convert.ToInt32(s, 16)).ToList();
+                List<int> sendCommand = sendCommandData.Select(s => Convert.ToInt32(s, 16)).ToList();
 
                 if (0 < target.CommandSize.Value)
                 {
@@ -228,10 +229,6 @@ namespace CmdEditProgram
                 }
                 else
                 {
-                    if (GeneralPurpose.StringFormat.IsHexString(messageParameter[11]) == false)
-                    {
-                        return ErrorCode.PARAMETER_ERROR;
-                    }
                     int replyDelimiter = Convert.ToInt32(messageParameter[11], 16);
                     target.Delimiter.TrySetValue(replyDelimiter);
                 }

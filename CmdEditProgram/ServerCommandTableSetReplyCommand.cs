@@ -104,19 +104,12 @@ namespace CmdEditProgram
             }
 
             //送信コマンドデータを扱いやすいリストに変換する
-            List<int> hexCmdDataList;
-            try
-            {
-                hexCmdDataList = word[3].SplitString(2).Select(s => Convert.ToInt32(s, 16)).ToList();
-            }
-            catch (FormatException)
+            List<string> hexCmdData = word[3].SplitString(2);
+            if (hexCmdData.Any(s => StringFormat.IsHexString(s) == false))
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
-            catch (ArgumentException)
-            {
-                return ErrorCode.PARAMETER_ERROR;
-            }
+            List<int> hexCmdDataList = hexCmdData.Select(s => Convert.ToInt32(s, 16)).ToList();
 
             if (!replyCmd.CommandSize.TrySetValue( hexDecCmdSize ))
             {
