@@ -49,8 +49,8 @@ namespace CmdEditProgram
             }
             initPresetGroupConditions.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON, new ExecutionConditionInfo(LinkType.PowerOn), idPublish, false));
 
-            initPresetGroupConditions.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_DISPLAY + " " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON, ExecutionConditionInfoFactory.GetTypeDisplay(1, 0), idPublish, false));
-            initPresetGroupConditions.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_DISPLAY + " " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_OFF, ExecutionConditionInfoFactory.GetTypeDisplay(1, 1), idPublish, false));
+            initPresetGroupConditions.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_DISPLAY + " " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON, ExecutionConditionInfoFactory.GetTypeDisplay(1, 1), idPublish, false));
+            initPresetGroupConditions.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_DISPLAY + " " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_OFF, ExecutionConditionInfoFactory.GetTypeDisplay(0, 1), idPublish, false));
 
             for (int i = 1; i <= 4; i++)
             {

@@ -42,7 +42,7 @@ namespace CmdEditProgram
             result.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON, new ExecutionConditionInfo(LinkType.PowerOn), commandLinkIdPublisher, false));
 
             result.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_DISPLAY + "1 " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_ON, ExecutionConditionInfoFactory.GetTypeDisplay(1, 1), commandLinkIdPublisher, false));
-            result.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_DISPLAY + "1 " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_OFF, ExecutionConditionInfoFactory.GetTypeDisplay(1, 0), commandLinkIdPublisher, false));
+            result.AddRange(MakeCommandLinkToggleOrSingle(Properties.Resources.STR_DISPLAY + "1 " + Properties.Resources.STR_POWER + " " + Properties.Resources.STR_OFF, ExecutionConditionInfoFactory.GetTypeDisplay(0, 1), commandLinkIdPublisher, false));
 
             Enumerable.Range(1, 6).ToList().ForEach(s => { commandLinkIdPublisher.Publish(); });
 

@@ -1,4 +1,5 @@
 using System.Linq;
+using CmdEditProgram.Properties;
 using Xunit;
 
 namespace CmdEditProgram.Tests
@@ -42,6 +43,28 @@ namespace CmdEditProgram.Tests
             Assert.DoesNotContain(changed.UnitCommandLink, s => s.LinkData.Contains(2));
             Assert.Equal("10,1,2,3", changed.UnitLANCommunication[0].IpAddress.ToString());
             Assert.Equal(1, changed.UnitRSCommunication[0].Mode.Value);
+        }
+
+        private static CommandLink Named(UnitData data, string name)
+        {
+            return data.UnitCommandLink.Single(s => s.Name == name);
+        }
+
+        [Fact]
+        public void DisplayPowerLinksAreCarriedToTheSameDisplayAndState()
+        {
+            string on = " " + Resources.STR_POWER + " " + Resources.STR_ON, off = " " + Resources.STR_POWER + " " + Resources.STR_OFF;
+            var msd5401 = new UnitData(new Product_MSD_5401());
+            Named(msd5401, Resources.STR_DISPLAY + "1" + off).LinkData.Add(4);
+            var icp9401 = new UnitData(new Product_ICP_9401());
+            Named(icp9401, Resources.STR_DISPLAY + on).LinkData.Add(5);
+            Named(icp9401, Resources.STR_DISPLAY + off).LinkData.Add(6);
+
+            UnitData from5401 = ChangeProduct(msd5401, new Product_MSD_5404()), from9401 = ChangeProduct(icp9401, new Product_MSD_5404());
+
+            Assert.Equal(new[] { 4 }, Named(from5401, Resources.STR_DISPLAY + "1" + off).LinkData);
+            Assert.Equal(new[] { 5 }, Named(from9401, Resources.STR_DISPLAY + "1" + on).LinkData);
+            Assert.Equal(new[] { 6 }, Named(from9401, Resources.STR_DISPLAY + "1" + off).LinkData);
         }
 
         [Fact]
