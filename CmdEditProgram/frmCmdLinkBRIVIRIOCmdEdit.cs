@@ -111,7 +111,7 @@ namespace CmdEditProgram
             bool isUpdated = frm.IsUpdated;
             frm.Dispose();
 
-            return true;
+            return isUpdated;
         }
 
         /// <summary>

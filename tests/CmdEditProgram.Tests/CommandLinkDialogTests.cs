@@ -74,9 +74,12 @@ namespace CmdEditProgram.Tests
             var data = new UnitData(new ProductMSDV41U());   // RS1 only
             data.TakeOver(old);
             string portColumn = null;
+            bool updated = true;
 
-            Run(() => frmCmdLinkBRIVIRIOCmdEdit.ShowDialogResult(data.UnitProduct, data.UnitCommandLink[0], data.UnitExternalCommand),
+            Run(() => updated = frmCmdLinkBRIVIRIOCmdEdit.ShowDialogResult(data.UnitProduct, data.UnitCommandLink[0], data.UnitExternalCommand),
                 On<frmCmdLinkBRIVIRIOCmdEdit>(f => portColumn = (string)f.grdCmd.Rows[0].Cells[2].Value, "Cancel"));
+
+            Assert.False(updated);
 
             Assert.True(data.UnitExternalCommand[0].ControlCommunicationCommand.BitPort.GetUsed(PortType.RS1));
             Assert.False(data.UnitExternalCommand[0].ControlCommunicationCommand.BitPort.GetUsed(PortType.RS2));
