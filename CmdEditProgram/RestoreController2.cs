@@ -61,6 +61,7 @@ namespace CmdEditProgram
                     MessageLog messageLog = this.CommandClient.SendRestore(message, TimeOut);
                     if (messageLog.ErrorCode != ErrorCode.NORMAL)
                     {
+                        this.CommandClient.Close();
                         return false;
                     }
                     Task.Delay(1000).Wait();
