@@ -240,8 +240,8 @@ namespace CmdEditProgram
             string[] param = new string[128];
             int num = StringFormat.mGetParamString(message, ref param, true);
 
-            int portLAN = value.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortLAN;
-            if (num != portLAN)
+            int portRS = value.UnitProduct.UnitSpecifications.PortSpec.NumberOfPortRS;
+            if (num != 2)
             {
                 return ErrorCode.PARAMETER_ERROR;
             }
@@ -260,18 +260,18 @@ namespace CmdEditProgram
 
             if (portNumber == 0)
             {
-                for (int num2 = 0; num2 <= portLAN - 1; num2++)
+                for (int num2 = 0; num2 <= portRS - 1; num2++)
                 {
                     value.UnitRSCommunication[num2].Format.Parameter = newData;
                 }
             }
             else
             {
-                if (portNumber < 0 || portLAN < portNumber)
+                if (portNumber < 0 || portRS < portNumber)
                 {
                     return ErrorCode.PARAMETER_ERROR;
                 }
-                value.UnitRSCommunication[portNumber - 1].Format.Parameter = newData;
+                value.UnitRSCommunication[GetPortConfigIndex(portNumber, value.UnitProduct)].Format.Parameter = newData;
             }
 
             return ErrorCode.NORMAL;
