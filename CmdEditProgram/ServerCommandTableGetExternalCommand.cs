@@ -145,6 +145,8 @@ namespace CmdEditProgram
                 // 名称
                 string name = unitData.UnitExternalCommand[commandIndex].Memo.Value;
                 string noProc = unitData.UnitExternalCommand[commandIndex].ControlCEC.ProcessingNoReply.Value.ToString();
+                receiveCommand += "," + name;
+                receiveCommand += "," + noProc;
                 for (int num1 = 0; num1 <= unitData.UnitProduct.UnitSpecifications.CommandEditSpec.NumberOfCECCommand - 1; num1++)
                 {
                     int num2 = num1 + 1;
