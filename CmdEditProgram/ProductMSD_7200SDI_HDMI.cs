@@ -21,7 +21,7 @@ namespace CmdEditProgram
         /// <returns></returns>
         protected override HardwareSpecifications GetHardwareSpecifications()
         {
-            int numOfInput = 7;
+            int numOfInput = 9;
             int numOfOutput = 1;
             int numOfPower = 9;
             return new HardwareSpecifications(numOfInput, numOfOutput, numOfPower);
