@@ -32,7 +32,8 @@ namespace CmdEditProgram
         /// </summary>
         /// <param name="data">ユニットの各種設定情報です。</param>
         /// <param name="fileName">ファイル名です。</param>
-        public void Write(UnitData data, string fileName)
+        /// <returns>書き込めたかを示します。</returns>
+        public bool Write(UnitData data, string fileName)
         {
             try
             {
@@ -83,11 +84,12 @@ namespace CmdEditProgram
                     ReadColumn[0] = DataOne + "\r\n";
                 }
 
-                this.ThisFileWriter.SaveFile(ReadColumn, fileName);
+                return this.ThisFileWriter.SaveFile(ReadColumn, fileName);
             }
             catch (Exception Err)
             {
                 Console.WriteLine("mSaveFileMe Error !!! " + Err.Message);
+                return false;
             }
         }
 
